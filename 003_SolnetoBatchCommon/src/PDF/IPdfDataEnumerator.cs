@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Solneto.Batch.Common.PDF
+{
+    public interface IPdfDataEnumerator : IDisposable
+    {
+        IEnumerable<IPdfDoc> DocumentsData { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.IO;
+
+namespace Solneto.Batch.Common.PDF
+{
+    public interface IPdfDoc : IDisposable
+    {
+        Stream Data { get; }
+
+        int PageCount { get; }
+    }
+}
