@@ -54,5 +54,55 @@ namespace Solneto.Batch.Common.Models
         ///     Error happened while working with document.
         /// </summary>
         Error,
+
+        /// <summary>
+        ///     Document could not be read.
+        /// </summary>
+        ReadError,
+
+        /// <summary>
+        ///     Document is partially downloaded.
+        /// </summary>
+        PartiallyDownloaded,
+
+        /// <summary>
+        ///     Document is saved because its printing was cancelled.
+        /// </summary>
+        SavedDueToPrintCancel,
+
+        /// <summary>
+        ///     Document is downloaded, its printing was cancelled.
+        /// </summary>
+        DownloadedDueToPrintCancel,
+
+        /// <summary>
+        ///     Document is in progress.
+        /// </summary>
+        InProgress,
+
+        /// <summary>
+        ///     Document is ready.
+        /// </summary>
+        Ready,
+
+        /// <summary>
+        ///     Document is completed.
+        /// </summary>
+        Completed,
+
+        /// <summary>
+        ///     Document is stopped automatically.
+        /// </summary>
+        AutomaticStop,
+
+        /// <summary>
+        ///     Document is stopped by the user.
+        /// </summary>
+        ManualStop,
+
+        /// <summary>
+        ///     Document could not be opened.
+        /// </summary>
+        CouldNotOpen,
     }
 }

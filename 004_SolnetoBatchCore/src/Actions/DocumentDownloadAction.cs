@@ -110,7 +110,7 @@ namespace Solneto.Batch.Core.Actions
 
 		protected virtual ICollection<DocumentStatus> GetCanExecuteStatuses()
 		{
-			return new [] { DocumentStatus.None, DocumentStatus.Loading, DocumentStatus.ReadError };
+			return new [] { DocumentStatus.Queued, DocumentStatus.Downloading, DocumentStatus.ReadError };
 		}
 
 		protected virtual bool CanExecuteAction(Document doc)
@@ -137,7 +137,7 @@ namespace Solneto.Batch.Core.Actions
 
 			Logger.Info("Downloading '{0}' to '{1}'.", doc.Url, path);
 
-			doc.Status = DocumentStatus.Loading;
+			doc.Status = DocumentStatus.Downloading;
 
 			try
 			{
@@ -158,7 +158,7 @@ namespace Solneto.Batch.Core.Actions
 				if (doc.Pages <= 0)
 					doc.Pages = GetPageCount(path, _pdfHelper, Logger);
 
-				doc.Status = DocumentStatus.Loaded;
+				doc.Status = DocumentStatus.Downloaded;
 
 				Logger.Info("The '{0}' has been successfully downloaded.", doc.Url);
 			}

@@ -71,7 +71,7 @@ namespace Solneto.Batch.Core.Actions
     /// <returns>Collection of statuses to override</returns>
     protected override System.Collections.Generic.ICollection<DocumentStatus> GetCanExecuteStatuses()
     {
-      return new[] { DocumentStatus.None, DocumentStatus.PartiallyDownloaded, DocumentStatus.Downloaded, DocumentStatus.Printing, DocumentStatus.SavedDueToPrintCancel };
+      return new[] { DocumentStatus.Queued, DocumentStatus.PartiallyDownloaded, DocumentStatus.Downloaded, DocumentStatus.Printing, DocumentStatus.SavedDueToPrintCancel };
     }
 
     /// <summary>

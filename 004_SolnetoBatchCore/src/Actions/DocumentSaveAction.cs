@@ -71,7 +71,7 @@ namespace Solneto.Batch.Core.Actions
     protected override System.Collections.Generic.ICollection<DocumentStatus> GetCanExecuteStatuses()
     {
       // Saving is in the list, so a document left in Saving after an exception can be run again.
-      return new[] { DocumentStatus.None, DocumentStatus.PartiallyDownloaded, DocumentStatus.Downloaded, DocumentStatus.Saving, DocumentStatus.SavedDueToPrintCancel };
+      return new[] { DocumentStatus.Queued, DocumentStatus.PartiallyDownloaded, DocumentStatus.Downloaded, DocumentStatus.Saving, DocumentStatus.SavedDueToPrintCancel };
     }
 
     /// <summary>

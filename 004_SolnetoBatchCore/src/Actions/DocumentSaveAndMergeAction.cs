@@ -74,7 +74,7 @@ namespace Solneto.Batch.Core.Actions
       return doc != null
         && doc.Status != DocumentStatus.DownloadedDueToPrintCancel
         && doc.Status != DocumentStatus.Saved
-        && doc.Status != DocumentStatus.Errored;
+        && doc.Status != DocumentStatus.Error;
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ namespace Solneto.Batch.Core.Actions
         // merged.
         foreach (var doc in _docsToMerge)
         {
-          doc.Status = DocumentStatus.Errored;
+          doc.Status = DocumentStatus.Error;
         }
 
         Logger.Error(ex);
