@@ -152,9 +152,16 @@ namespace Solneto.Batch.Common.Executors
 
                 if (_tasksQueue.IsEmpty)
                 {
-                    var aliveThreadsCount = CountAliveThreads();
-                    if (aliveThreadsCount > _minThreads)
-                        break;
+                    // one thread at a time leaves the pool and frees its slot, so the minimum stays alive
+                    lock (_threads)
+                    {
+                        var aliveThreadsCount = CountAliveThreads();
+                        if (_tasksQueue.IsEmpty && aliveThreadsCount > _minThreads)
+                        {
+                            _threads[Array.FindIndex(_threads, t => t?.Target == Thread.CurrentThread)] = null!;
+                            break;
+                        }
+                    }
                 }
 
                 Action task;

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using NLog;
+using Solneto.Batch.Common.Executors;
+using Solneto.Batch.Common.Folders;
+using Solneto.Batch.Common.Models;
+using Xunit;
+
+namespace Solneto.Batch.Tests.Common
+{
+    public class HelpersTests
+    {
+        [Fact]
+        public void GetFoldersAnswersTheSubFoldersOrAnError()
+        {
+            var root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "first"));
+            Directory.CreateDirectory(Path.Combine(root, "second"));
+            File.WriteAllText(Path.Combine(root, "file.txt"), string.Empty);
+            var logger = LogManager.GetLogger("test");
+            try
+            {
+                var answer = FoldersHelper.GetFolders(new FolderAction { Path = root, Operation = FolderActionType.GetSubFolders }, logger);
+                var error = FoldersHelper.GetFolders(new FolderAction { Path = Path.Combine(root, "missing") }, logger);
+
+                Assert.Equal("response", answer.Type);
+                Assert.Equal(new[] { "first", "second" }, answer.Folders!.OrderBy(f => f, StringComparer.Ordinal));
+                Assert.Equal(FolderActionType.GetSubFolders, answer.Operation);
+                Assert.Equal("error", error.Type);
+                Assert.False(string.IsNullOrEmpty(error.Message));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void PooledExecutorRunsEveryQueuedAction()
+        {
+            var count = 0;
+            using (var done = new CountdownEvent(20))
+            using (var executor = new PooledExecutor(1, 2))
+            {
+                for (var i = 0; i < 20; i++)
+                {
+                    executor.Run(() => { Interlocked.Increment(ref count); done.Signal(); });
+                }
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+            }
+
+            Assert.Equal(20, count);
+        }
+    }
+}
