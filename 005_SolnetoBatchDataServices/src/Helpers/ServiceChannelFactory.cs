@@ -58,6 +58,8 @@ namespace Solneto.Batch.DataServices.Helpers
             // The base description supplies the contract; binding, address and behaviors are
             // filled in below from the mapped file instead of the application's own configuration.
             ServiceEndpoint serviceEndpoint = base.CreateDescription();
+            // Mono's base constructor already calls this, before the fields are set; the constructor's own call follows.
+            if (this._configurationPath == null) return serviceEndpoint;
             if (this._endpointConfigurationName != null)
             {
                 serviceEndpoint.Name = this._endpointConfigurationName;

@@ -57,7 +57,7 @@ namespace Solneto.Batch.DataServices.ServiceModel
             // DataContractSerializer writes this as an International element in the WS-I18n
             // namespace. Only Locale is set, for example "en-US", and Tz stays null. The method
             // returns null because nothing needs to be matched with the reply.
-            message.Headers.Add(AddressHeader.CreateAddressHeader(new International { Locale = _cultureSource().Name }).ToMessageHeader());
+            message.Headers.Add(MessageHeader.CreateHeader(WSI18N.ElementNames.International, WSI18N.NamespaceUri, new International { Locale = _cultureSource().Name }));
             return null;
         }
 

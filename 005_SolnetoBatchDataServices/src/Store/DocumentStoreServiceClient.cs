@@ -92,8 +92,8 @@ namespace Solneto.Batch.DataServices.Store
         {
             return new NodeExist_1Request
             {
-                AaaSoapHeaderValue = AaaSoapHeader,
-                TransactionInfo_1 = TransactionInfo,
+                userIdentity = AaaSoapHeader,
+                transactionInfo = TransactionInfo,
                 NodeExist_1_Request = new NodeExist_1_Request
                 {
                     path = path
@@ -105,7 +105,7 @@ namespace Solneto.Batch.DataServices.Store
         {
             return new LoadBinaries_1Request
             {
-                AaaSoapHeaderValue = AaaSoapHeader, TransactionInfo_1 = TransactionInfo, LoadBinaries_1_Request = new LoadBinaries_1_Request
+                userIdentity = AaaSoapHeader, transactionInfo = TransactionInfo, LoadBinaries_1_Request = new LoadBinaries_1_Request
                 {
                     pathList = new[] { path }
                 }
@@ -120,7 +120,7 @@ namespace Solneto.Batch.DataServices.Store
         {
             return new SaveBinaries_1Request
             {
-                AaaSoapHeaderValue = AaaSoapHeader, TransactionInfo_1 = TransactionInfo, SaveBinaries_1_Request = new SaveBinaries_1_Request
+                userIdentity = AaaSoapHeader, transactionInfo = TransactionInfo, SaveBinaries_1_Request = new SaveBinaries_1_Request
                 {
                     pathList = new[] { path },
                     descriptions = new[] { description },
@@ -139,8 +139,8 @@ namespace Solneto.Batch.DataServices.Store
         {
             return new Delete_1Request
             {
-                AaaSoapHeaderValue = AaaSoapHeader,
-                TransactionInfo_1 = TransactionInfo,
+                userIdentity = AaaSoapHeader,
+                transactionInfo = TransactionInfo,
                 Delete_1_Request = new Delete_1_Request
                 {
                     pathList = new[] { path },
@@ -157,8 +157,8 @@ namespace Solneto.Batch.DataServices.Store
         {
             return new Rename_1Request
             {
-                AaaSoapHeaderValue = AaaSoapHeader,
-                TransactionInfo_1 = TransactionInfo,
+                userIdentity = AaaSoapHeader,
+                transactionInfo = TransactionInfo,
                 Rename_1_Request = new Rename_1_Request
                 {
                     oldName = oldName,
