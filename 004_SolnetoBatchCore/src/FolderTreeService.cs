@@ -33,7 +33,7 @@ namespace Solneto.Batch.Core
 
             _listener = new FolderTreeListener(channel, logger);
             _listener.DataReceived += OnDataReceived;
-            _commandHandlers[FolderActionType.Subfolders] = userInteraction.GetFolders;
+            _commandHandlers[FolderActionType.GetSubFolders] = userInteraction.GetFolders;
         }
 
         public void Dispose()

@@ -23,7 +23,7 @@ namespace Solneto.Batch.Core.Actions
 
 			switch (job.Operation)
 			{
-				case BatchOperation.Download:
+				case BatchOperation.Save:
 					if (job.MergeFiles)
 					{
 						action = new DocumentSaveAndMergeAction(

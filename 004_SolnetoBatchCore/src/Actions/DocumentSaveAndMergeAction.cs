@@ -122,11 +122,8 @@ namespace Solneto.Batch.Core.Actions
           {
             var directory = Settings.PromptForLocation || string.IsNullOrWhiteSpace(Settings.SaveDirectory) ?
               _userInputProvider.PromptForLocation(string.Empty) : Settings.SaveDirectory;
-            // The file name comes from a format string and the local time to the second with a
-            // 12-hour clock, e.g. 2:05:09 PM gives "..._02-05-09", so morning and afternoon runs
-            // share names.
             var destFile = string.IsNullOrEmpty(directory) ? null : Path.Combine(directory,
-              string.Format(Strings.ConcatenatedDocumentNameFormat, DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss")));
+              string.Format(Strings.ConcatenatedDocumentNameFormat, DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss")));
             if (!string.IsNullOrEmpty(destFile))
             {
               _userInteractionService.Merge(destFile, pdfFiles.ToArray(), _insertBlankPage);

@@ -9,7 +9,7 @@ namespace Solneto.Batch.Core.Actions
   /// <summary>
   /// Set of instructions, due to which we can process a document.
   /// </summary>
-  public interface IDocumentAction
+  public interface IDocumentAction : IDisposable
   {
     /// <summary>
     /// Gets whether the cancellation self-check of the awaiter should be overrided.

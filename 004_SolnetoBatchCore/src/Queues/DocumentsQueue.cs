@@ -355,10 +355,7 @@ namespace Solneto.Batch.Core.Queues
             }
 
             OnDocumentsQueueChanged(EventArgs.Empty);
-
-            // Unlike Add, this signals the waiter even while paused; FetchDocumentsQueue still
-            // checks _isPaused before taking an item.
-            _waiter.Set();
+            NotifyJob();
         }
 
         internal bool Contains(Document doc)

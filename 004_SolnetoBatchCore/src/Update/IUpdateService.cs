@@ -1,7 +1,5 @@
-using Solneto.Batch.Common.Builders;
 using Solneto.Batch.Common.Configuration;
 using Solneto.Batch.Common.Log;
-using Solneto.Batch.DataServices.Dcr;
 
 namespace Solneto.Batch.Core.Update
 {

@@ -43,7 +43,7 @@ namespace Solneto.Batch.Core.UserInteraction
         {
             var request = new UserInteractionRequest
             {
-                RequestType = UserInteractionRequestType.PromptForFileLocation
+                RequestType = UserInteractionRequestType.PromptForLocation
             };
 
             ExecuteRequest(request.ToJson());
@@ -114,7 +114,7 @@ namespace Solneto.Batch.Core.UserInteraction
             };
             var request = new UserInteractionRequest
             {
-                RequestType = UserInteractionRequestType.ShowBalloon,
+                RequestType = UserInteractionRequestType.ShowBalloonInfo,
                 Content = content.ToJson()
             };
 
@@ -172,7 +172,7 @@ namespace Solneto.Batch.Core.UserInteraction
             };
             var request = new UserInteractionRequest
             {
-                RequestType = UserInteractionRequestType.MergeFiles,
+                RequestType = UserInteractionRequestType.Merge,
                 Content = content.ToJson()
             };
 
@@ -205,7 +205,7 @@ namespace Solneto.Batch.Core.UserInteraction
                 throw new Exception(_response.ErrorMessage);
             }
 
-            if (_response.Status == UserInteractionResponseStatus.ApplicationClosed)
+            if (_response.Status == UserInteractionResponseStatus.Closed)
             {
                 throw new Exception("UserInteraction module was closed.");
             }
@@ -230,7 +230,7 @@ namespace Solneto.Batch.Core.UserInteraction
                 }
 
                 _waiter.Reset();
-                _waiter.Wait();
+                if (_response == null) _waiter.Wait();
             }
             finally
             {
@@ -248,7 +248,7 @@ namespace Solneto.Batch.Core.UserInteraction
                 _wasConfirmed = false;
                 var request = new UserInteractionRequest
                 {
-                    RequestType = UserInteractionRequestType.CheckStatus
+                    RequestType = UserInteractionRequestType.CheckActivity
                 };
 
                 _listener.MessageChannel.Post(request.ToJson());
@@ -301,21 +301,21 @@ namespace Solneto.Batch.Core.UserInteraction
                 var response = e.Value;
                 switch (e.Value.Status)
                 {
-                    case UserInteractionResponseStatus.Ok:
+                    case UserInteractionResponseStatus.Confirmation:
                         _wasConfirmed = true;
                         return;
 
-                    case UserInteractionResponseStatus.NotSuccess:
+                    case UserInteractionResponseStatus.Result:
                     case UserInteractionResponseStatus.Error:
                         _response = response;
                         return;
 
-                    case UserInteractionResponseStatus.ApplicationClosed:
+                    case UserInteractionResponseStatus.Closed:
                         _response = response;
                         PublishCheckUserInteractionError();
                         return;
 
-                    case UserInteractionResponseStatus.YourTurn:
+                    case UserInteractionResponseStatus.Started:
                         PublishCheckUserInteractionSuccess();
                         UserInteractionStarted?.Invoke();
                         return;
