@@ -21,6 +21,18 @@ namespace Solneto.Batch.Resources
         /// <summary>Gets the text of the new version balloon; {0} is the version.</summary>
         public static string NewVersionDownloading => Get(nameof(NewVersionDownloading));
 
+        /// <summary>Gets the text of the tray icon.</summary>
+        public static string NotifyIconText => Get(nameof(NotifyIconText));
+
+        /// <summary>Gets the text of the tray menu's exit item.</summary>
+        public static string ExitMenuItem => Get(nameof(ExitMenuItem));
+
+        /// <summary>Gets the description of the folder dialog.</summary>
+        public static string PromptForLocationDescription => Get(nameof(PromptForLocationDescription));
+
+        /// <summary>Gets the text of the message telling that the new version is installed now.</summary>
+        public static string NewVersionInstalled => Get(nameof(NewVersionInstalled));
+
         private static string Get(string name)
         {
             return ResourceManager.GetString(name, Culture);

@@ -75,13 +75,13 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
                     case UserInteractionRequestType.PromptForPrint:
                         PromptForPrintAction();
                         break;
-                    case UserInteractionRequestType.ShowPrintUi:
+                    case UserInteractionRequestType.Print:
                         ExecutePrintAction(request.Content);
                         break;
                     case UserInteractionRequestType.Update:
                         UpdateAction(request.Content);
                         break;
-                    case UserInteractionRequestType.ShowBalloon:
+                    case UserInteractionRequestType.ShowBalloonInfo:
                         ShowBalloonAction(request.Content);
                         break;
                     case UserInteractionRequestType.IsWebUiWindowOpened:

@@ -63,6 +63,8 @@ namespace Solneto.Batch.Tests.Core
             var result = JObject.Parse(response.Response);
             Assert.Equal("hello", (string)result["body"]);
             Assert.Equal("app", (string)result["profileApp"]);
+            // the stand-in's output lines arrive apart from its answers
+            TestUtil.WaitFor(() => _stub.Polls - pollsBefore >= 3);
             Assert.Equal(3, _stub.Polls - pollsBefore);
         }
 

@@ -88,7 +88,8 @@ namespace Solneto.Batch.Tests.Service
 
         private static bool HasStatus(string data, string id, DocumentStatus status)
         {
-            return data.Contains("\"id\":\"" + id + "\"") && data.Contains("\"status\":" + (int)status + ",");
+            // a status post carries one document; the state lists start with '['
+            return data.StartsWith("{") && data.Contains("\"id\":\"" + id + "\"") && data.Contains("\"status\":" + (int)status + ",");
         }
 
         private object Job(BatchOperation operation, bool mergeFiles = false, params string[] ids)
@@ -143,7 +144,7 @@ namespace Solneto.Batch.Tests.Service
             using (var client = new ChannelClient(run.Url))
             {
                 client.Post("/batch/commands/queue", "getStates");
-                Assert.True(HasStatus(client.WaitFor(Manager), "d1", DocumentStatus.Saved));
+                Assert.Equal(DocumentStatus.Saved, JsonConvert.DeserializeObject<List<BatchState>>(client.WaitFor(Manager)).Single().Documents.Single().Status);
             }
         }
 
@@ -243,7 +244,8 @@ namespace Solneto.Batch.Tests.Service
 
                 client.WaitFor(Manager, data => HasStatus(data, "d1", DocumentStatus.Saved));
                 client.Post("/batch/commands/queue", "getStates");
-                Assert.False(HasStatus(client.WaitFor(Manager, data => data.StartsWith("[")), "d2", DocumentStatus.Saved));
+                var paused = JsonConvert.DeserializeObject<List<BatchState>>(client.WaitFor(Manager, data => data.StartsWith("[")));
+                Assert.NotEqual(DocumentStatus.Saved, paused.Single().Documents.Single(d => d.Id == "d2").Status);
 
                 client.Post("/batch/commands/queue", "resume");
                 client.WaitFor(Manager, data => HasStatus(data, "d2", DocumentStatus.Saved));
