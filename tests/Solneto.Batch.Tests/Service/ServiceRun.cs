@@ -126,6 +126,11 @@ namespace Solneto.Batch.Tests.Service
             };
             _socket.Connect();
             Assert.Equal(WebSocketState.Open, _socket.ReadyState);
+
+            // the server lists a session for its posts just after the handshake: a ping's answer shows it is listed
+            var token = Guid.NewGuid().ToString();
+            Post("/batch/commands/ping", token);
+            WaitFor("/batch/commands/ping", data => data == token);
         }
 
         public void Post(string channel, object data)
