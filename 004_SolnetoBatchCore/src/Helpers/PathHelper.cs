@@ -28,7 +28,7 @@ namespace Solneto.Batch.Core.Helpers
         /// </summary>
         internal static string TruncateTooLongFileName(string folder, string fileName)
         {
-            var maxLength = MaxPath - 1 - Path.Combine(folder, "_").Length + 1;
+            var maxLength = MaxPath - Path.Combine(folder, "_").Length;
             if (fileName.Length <= maxLength)
                 return fileName;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using DocumentStore;
 using Solneto.Batch.Common.Configuration;
 using Solneto.Batch.Common.Exceptions;
@@ -12,6 +10,7 @@ using Solneto.Batch.DataServices.Helpers;
 using Solneto.Batch.DataServices.Repositories;
 using Solneto.Batch.DataServices.Services;
 using Solneto.Batch.DataServices.Store;
+using Solneto.Batch.Tests.Core;
 using Xunit;
 
 namespace Solneto.Batch.Tests.DataServices
@@ -31,11 +30,7 @@ namespace Solneto.Batch.Tests.DataServices
 
         public DocumentStoreTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _server = new DocumentStoreServer(port);
+            _server = new DocumentStoreServer(TestUtil.FreePort());
             _server.Start();
 
             File.WriteAllText(_configurationPath,
