@@ -47,6 +47,8 @@ namespace Solneto.Batch.Tests.Service
 
         public string Url { get; }
 
+        public T Resolve<T>() => _container.Resolve<T>();
+
         public void Dispose()
         {
             _service.Dispose();

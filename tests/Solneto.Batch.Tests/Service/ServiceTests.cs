@@ -12,6 +12,8 @@ using Solneto.Batch.Common.Models;
 using Solneto.Batch.Common.Models.CheckUiWindow;
 using Solneto.Batch.Common.Models.UserInteraction;
 using Solneto.Batch.Common.UserInputProviders;
+using Solneto.Batch.DataServices.Repositories;
+using Solneto.Batch.DataServices.Services;
 using Solneto.Batch.Tests.Core;
 using Unity;
 using Xunit;
@@ -138,6 +140,9 @@ namespace Solneto.Batch.Tests.Service
                 client.WaitFor(Manager, data => HasStatus(data, "d1", DocumentStatus.Saved));
                 Assert.Equal(DocumentServer.Content, File.ReadAllBytes(Path.Combine(Out, "d1.pdf")));
                 Assert.NotEmpty(Directory.GetFiles(logs));
+                // the state is saved in the background after the status is posted
+                TestUtil.WaitFor(() => new StateRepository(run.Resolve<IStoreService<List<BatchState>>>()).Get()
+                    .Any(state => state.Documents.Single().Status == DocumentStatus.Saved));
             }
 
             using (var run = Start())
@@ -376,6 +381,8 @@ namespace Solneto.Batch.Tests.Service
                 using (var client = new ChannelClient(run.Url))
                 {
                     PostSettings(client, new BatchSettings { SaveDirectory = Out });
+                    // the settings are saved in the background
+                    TestUtil.WaitFor(() => new SettingsRepository(run.Resolve<IStoreService<BatchSettings>>()).Get().SaveDirectory == Out);
                 }
 
                 using (var run = Start(settings))
