@@ -25,8 +25,7 @@ namespace Solneto.Batch.Core.Ping
 
         public void Dispose()
         {
-            _listener.DataReceived -= OnDataReceived;
-            _listener.Dispose();
+            _listener.SafeUnsibscribeAndDispose(OnDataReceived);
         }
 
         private void OnDataReceived(object sender, GenericEventArgs<string> e)

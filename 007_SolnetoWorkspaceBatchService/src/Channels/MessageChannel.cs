@@ -7,7 +7,7 @@ namespace Solneto.Workspace.BatchService.Channels
     /// </summary>
     internal class MessageChannel : IMessageChannel
     {
-        private readonly WebSocketChannelFactory _factory;
+        protected readonly WebSocketChannelFactory _factory;
 
         internal MessageChannel(string name, WebSocketChannelFactory factory)
         {

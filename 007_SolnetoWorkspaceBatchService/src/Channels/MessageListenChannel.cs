@@ -9,11 +9,8 @@ namespace Solneto.Workspace.BatchService.Channels
     /// </summary>
     internal sealed class MessageListenChannel : MessageChannel, IMessageListenChannel
     {
-        private readonly WebSocketChannelFactory _factory;
-
         internal MessageListenChannel(string name, WebSocketChannelFactory factory) : base(name, factory)
         {
-            _factory = factory;
         }
 
         public event EventHandler<GenericEventArgs<string>> DataReceived;
