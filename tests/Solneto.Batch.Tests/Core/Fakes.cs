@@ -110,10 +110,11 @@ namespace Solneto.Batch.Tests.Core
         public void Rename(string oldName, string newName, string description = null) => throw new NotSupportedException();
     }
 
-    /// <summary>Loopback HTTP: /doc.pdf gives Content and records the Cookie; other paths fail with 500.</summary>
+    /// <summary>Loopback HTTP: each path of Files (/doc.pdf gives Content) gives its bytes and records the Cookie; other paths fail with 500.</summary>
     internal sealed class DocumentServer : IDisposable
     {
         public static readonly byte[] Content = Encoding.ASCII.GetBytes("%PDF-1.4 downloaded document");
+        public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]> { ["/doc.pdf"] = Content };
         private readonly HttpListener _listener = new HttpListener();
         public string Url { get; } = "http://127.0.0.1:" + TestUtil.FreePort() + "/";
         public string Cookie;
@@ -129,10 +130,10 @@ namespace Solneto.Batch.Tests.Core
                 {
                     HttpListenerContext context;
                     try { context = _listener.GetContext(); } catch { return; }
-                    if (context.Request.Url.AbsolutePath == "/doc.pdf")
+                    if (Files.TryGetValue(context.Request.Url.AbsolutePath, out var body))
                     {
                         Cookie = context.Request.Headers["Cookie"];
-                        context.Response.OutputStream.Write(Content, 0, Content.Length);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
                     }
                     else
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Threading;
 using DocumentStore;
@@ -335,38 +334,22 @@ namespace Solneto.Batch.Tests.Service
         public void UpdateIsDownloadedAndInstalledAfterAJobOfTheStartedProgram()
         {
             var installer = Encoding.ASCII.GetBytes("installer");
-            var url = "http://127.0.0.1:" + TestUtil.FreePort() + "/";
-            using (var http = new HttpListener())
+            _documents.Files["/version.json"] = Encoding.ASCII.GetBytes("{\"version\":\"999.0\"}");
+            _documents.Files["/setup.msi"] = installer;
+            var channelUrl = "ws://127.0.0.1:" + TestUtil.FreePort() + "/";
+            using (var program = ProgramProcess.Start(_folder, new Dictionary<string, string>
             {
-                http.Prefixes.Add(url);
-                http.Start();
-                new Thread(() =>
-                {
-                    while (http.IsListening)
-                    {
-                        HttpListenerContext context;
-                        try { context = http.GetContext(); } catch { return; }
-                        var body = context.Request.Url.AbsolutePath == "/version.json" ? Encoding.ASCII.GetBytes("{\"version\":\"999.0\"}") : installer;
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
+                ["ChannelServerUrl"] = channelUrl, ["uuid"] = "user", ["VersionInfoUrl"] = _documents.Url + "version.json", ["InstallerUri"] = _documents.Url + "setup.msi"
+            }))
+            using (var client = ProgramProcess.Connect(channelUrl))
+            using (new ChannelClient(channelUrl, Answer))
+            {
+                PostSettings(client, new BatchSettings { SaveDirectory = Out });
+                client.Post("/batch/commands/job", Job(BatchOperation.Save, false, "d1"));
 
-                var channelUrl = "ws://127.0.0.1:" + TestUtil.FreePort() + "/";
-                using (var program = ProgramProcess.Start(_folder, new Dictionary<string, string>
-                {
-                    ["ChannelServerUrl"] = channelUrl, ["uuid"] = "user", ["VersionInfoUrl"] = url + "version.json", ["InstallerUri"] = url + "setup.msi"
-                }))
-                using (var client = ProgramProcess.Connect(channelUrl))
-                using (new ChannelClient(channelUrl, Answer))
-                {
-                    PostSettings(client, new BatchSettings { SaveDirectory = Out });
-                    client.Post("/batch/commands/job", Job(BatchOperation.Save, false, "d1"));
-
-                    client.WaitFor("/batch/notification/update");
-                    Assert.Equal(installer, File.ReadAllBytes(Request(UserInteractionRequestType.Update).Content!));
-                    Request(UserInteractionRequestType.ShowBalloonInfo);
-                }
+                client.WaitFor("/batch/notification/update");
+                Assert.Equal(installer, File.ReadAllBytes(Request(UserInteractionRequestType.Update).Content!));
+                Request(UserInteractionRequestType.ShowBalloonInfo);
             }
         }
 
