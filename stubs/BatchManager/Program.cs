@@ -20,9 +20,10 @@ namespace BatchManager
 
             using (var socket = new WebSocket(args[0]))
             {
-                // the service's own certificate is signed by no authority: accept it by its subject
-                socket.SslConfiguration.ServerCertificateValidationCallback =
-                    (sender, certificate, chain, errors) => certificate?.Subject == Constants.Certificates.CertificateName;
+                // the service's own certificate is signed by no authority: accept it by its subject (wss only)
+                if (socket.IsSecure)
+                    socket.SslConfiguration.ServerCertificateValidationCallback =
+                        (sender, certificate, chain, errors) => certificate?.Subject == Constants.Certificates.CertificateName;
                 socket.OnMessage += (sender, e) => Console.WriteLine(e.Data);
                 socket.Connect();
                 if (socket.ReadyState != WebSocketState.Open)
