@@ -6,10 +6,9 @@ namespace Solneto.Batch.Common
 {
     public static class Constants
     {
-        public const SslProtocols EnabledSslProtocols = SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Default;
+        public const SslProtocols EnabledSslProtocols = SslProtocols.Tls11 | SslProtocols.Tls12;
         public const SecurityProtocolType SecurityProtocols =
-            SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 |
-            SecurityProtocolType.Tls12;
+            SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
         public class Certificates
         {

@@ -20,10 +20,14 @@ namespace BatchManager
 
             using (var socket = new WebSocket(args[0]))
             {
-                // the service's own certificate is signed by no authority: accept it by its subject (wss only)
+                // the service's own certificate is signed by no authority: accept it by its subject (wss only),
+                // over the protocols the service enables
                 if (socket.IsSecure)
+                {
                     socket.SslConfiguration.ServerCertificateValidationCallback =
                         (sender, certificate, chain, errors) => certificate?.Subject == Constants.Certificates.CertificateName;
+                    socket.SslConfiguration.EnabledSslProtocols = Constants.EnabledSslProtocols;
+                }
                 socket.OnMessage += (sender, e) => Console.WriteLine(e.Data);
                 socket.Connect();
                 if (socket.ReadyState != WebSocketState.Open)

@@ -53,17 +53,18 @@ namespace Solneto.Batch.Common.Events
         private sealed class EventListener
         {
             internal readonly EventHandler<T> OnEventHandler;
-            private readonly WeakEventListener<T> _owner;
+            // weak, so that an event source holding this listener does not keep the owner and its handler's target alive
+            private readonly WeakReference _owner;
 
             internal EventListener(WeakEventListener<T> owner)
             {
-                _owner = owner;
+                _owner = new WeakReference(owner);
                 OnEventHandler = OnEvent;
             }
 
             private void OnEvent(object sender, T e)
             {
-                _owner._eventHandler(sender, e);
+                (_owner.Target as WeakEventListener<T>)?._eventHandler(sender, e);
             }
         }
     }

@@ -167,18 +167,27 @@ namespace Solneto.Batch.Common.Executors
                 Action task;
                 if (_tasksQueue.TryDequeue(out task))
                 {
-                    task.Invoke();
+                    // a failing action must not end the pool thread, and with it the process
+                    try { task.Invoke(); } catch (Exception) { }
                     continue;
                 }
 
-                lock (_syncRoot)
+                try
                 {
-                    if (_tasksQueue.IsEmpty)
-                        _taskWaiter.Reset();
-                }
+                    lock (_syncRoot)
+                    {
+                        if (_tasksQueue.IsEmpty)
+                            _taskWaiter.Reset();
+                    }
 
-                // the task queue is empty. just wait and go another loop
-                _taskWaiter.Wait();
+                    // the task queue is empty. just wait and go another loop
+                    _taskWaiter.Wait();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // the executor was disposed after the working check above
+                    break;
+                }
             }
         }
 

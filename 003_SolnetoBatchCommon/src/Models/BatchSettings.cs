@@ -16,7 +16,7 @@ namespace Solneto.Batch.Common.Models
         public string? SaveDirectory { get; set; }
 
         /// <summary>Gets or sets a value indicating whether logging is enabled or not.</summary>
-        [XmlElement(ElementName = "enableLogging", Type = typeof(string))]
+        [XmlElement(ElementName = "enableLogging", Type = typeof(bool))]
         public bool EnableLogging { get; set; }
 
         /// <summary>Gets or sets the directory for log files.</summary>

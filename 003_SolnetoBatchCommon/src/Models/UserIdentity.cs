@@ -48,9 +48,8 @@ namespace Solneto.Batch.Common.Models
                         continue;
                     }
 
-                    // Add throws ArgumentException on a duplicate key, including a repeat of the
-                    // fixed key added above.
-                    SecurityTokens.Add(parts[0].Trim(), parts[1].Trim());
+                    // A repeated name, including the fixed key added above, keeps the last value.
+                    SecurityTokens[parts[0].Trim()] = parts[1].Trim();
                 }
             }
         }

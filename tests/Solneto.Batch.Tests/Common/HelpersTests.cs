@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using NLog;
+using Solneto.Batch.Common.Events;
 using Solneto.Batch.Common.Executors;
 using Solneto.Batch.Common.Folders;
 using Solneto.Batch.Common.Models;
@@ -53,6 +55,58 @@ namespace Solneto.Batch.Tests.Common
             }
 
             Assert.Equal(20, count);
+        }
+
+        [Fact]
+        public void PooledExecutorThreadOutlivesAFailingAction()
+        {
+            Thread before = null, after = null;
+            using (var ran = new ManualResetEventSlim())
+            using (var executor = new PooledExecutor(1, 1))
+            {
+                executor.Run(() => before = Thread.CurrentThread);
+                executor.Run(() => throw new InvalidOperationException("a failing action"));
+                executor.Run(() => { after = Thread.CurrentThread; ran.Set(); });
+
+                Assert.True(ran.Wait(5000));
+            }
+
+            Assert.Same(before, after);
+        }
+
+        private sealed class StatusSubscriber
+        {
+            private readonly WeakEventListener<EventArgs> _listener;
+            public int Changes;
+
+            public StatusSubscriber(Document document)
+            {
+                _listener = new WeakEventListener<EventArgs>((sender, e) => Changes++);
+                document.StatusChanged += new EventHandler(_listener.GetEventHandler());
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference Subscribe(Document document)
+        {
+            var subscriber = new StatusSubscriber(document);
+            document.Status = DocumentStatus.Downloading;
+            Assert.Equal(1, subscriber.Changes);
+            return new WeakReference(subscriber);
+        }
+
+        [Fact]
+        public void WeakEventListenerLetsTheSubscriberOfALongLivedSourceBeCollected()
+        {
+            var document = new Document();
+            var subscriber = Subscribe(document);
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+
+            Assert.False(subscriber.IsAlive);
+            document.Status = DocumentStatus.Downloaded;
         }
     }
 }

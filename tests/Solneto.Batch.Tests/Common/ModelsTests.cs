@@ -1,5 +1,7 @@
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Solneto.Batch.Common.Models;
 using Xunit;
 
@@ -63,6 +65,18 @@ namespace Solneto.Batch.Tests.Common
             Assert.Equal(PrintRange.SomePages, back.PrintRange);
             Assert.Equal(9, back.MaximumPage);
             Assert.True(back.DefaultPageSettings.Landscape);
+        }
+
+        [Fact]
+        public void BatchSettingsSurviveAnXmlRoundTrip()
+        {
+            var settings = new BatchSettings { PromptForLocation = true, SaveDirectory = "/tmp/out", EnableLogging = true, LogDirectory = "/tmp/log", MaxLogSize = 5 };
+            var serializer = new XmlSerializer(typeof(BatchSettings));
+            var xml = new StringWriter();
+
+            serializer.Serialize(xml, settings);
+
+            Assert.Equal(settings, serializer.Deserialize(new StringReader(xml.ToString())));
         }
     }
 }

@@ -101,6 +101,7 @@ namespace Solneto.Batch.Tests.Service
                 // the service's own certificate, which no authority signed
                 _socket.SslConfiguration.ServerCertificateValidationCallback =
                     (sender, certificate, chain, errors) => certificate?.Subject == Constants.Certificates.CertificateName;
+                _socket.SslConfiguration.EnabledSslProtocols = Constants.EnabledSslProtocols;
             }
 
             _socket.OnMessage += (sender, e) =>
