@@ -409,11 +409,11 @@ namespace Solneto.Batch.Core
             LoggedWrapper(() =>
             {
                 _initAction.EndInvoke(ar);
-                OnStarted(EventArgs.Empty);
-                // Set after Started is raised, so an Update that starts between the two can
-                // subscribe and also invoke directly. The CompareExchange guard in Update makes
+                // Set before Started is raised, so an Update that subscribes too late for the event
+                // still sees it and invokes directly. The CompareExchange guard in Update makes
                 // sure only one of these runs.
                 _isInitialized = true;
+                OnStarted(EventArgs.Empty);
             }, _logger);
         }
 

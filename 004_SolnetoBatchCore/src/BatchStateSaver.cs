@@ -19,6 +19,7 @@ namespace Solneto.Batch.Core
         private readonly ILogger _logger;
         private readonly IContainer _container;
         private readonly Action _saveAction;
+        private readonly object _saveLock = new object();
 
         /// <summary>
         ///     Initializes a new instance of the <see cref="BatchStateSaver"/> class.
@@ -73,10 +74,14 @@ namespace Solneto.Batch.Core
         private void Save()
         {
             var savedSearchRepository = new StateRepository(_container.Resolve<IStoreService<List<BatchState>>>());
-            var states = Interlocked.Exchange(ref _states, null);
-            if (states != null)
+            // one write at a time, each taking the newest states, so an older write cannot land after a newer one
+            lock (_saveLock)
             {
-                savedSearchRepository.Save(states);
+                var states = Interlocked.Exchange(ref _states, null);
+                if (states != null)
+                {
+                    savedSearchRepository.Save(states);
+                }
             }
         }
     }

@@ -72,7 +72,7 @@ namespace Solneto.Batch.Core.Actions
 				{
 					try { _action.EndInvoke(res); }
 					catch (Exception e) { if (!_isCanceled) _error = e; }
-					finally { if (!_isDisposed) _waitHandle.Set(); }
+					finally { lock (_waitHandle) if (!_isDisposed) _waitHandle.Set(); }
 				},
 				null
 			);
@@ -101,7 +101,7 @@ namespace Solneto.Batch.Core.Actions
 						Log(_logger, e);
 					}
 				}
-				finally { if (!_isDisposed) _waitHandle.Set(); }
+				finally { lock (_waitHandle) if (!_isDisposed) _waitHandle.Set(); }
 			});
 		}
 
@@ -116,7 +116,9 @@ namespace Solneto.Batch.Core.Actions
 
 		void IDocumentActionAwaiter.Wait()
 		{
-			_waitHandle.WaitOne();
+			// A cancelled awaiter is released at once, and the queue's Clear may have disposed it.
+			if (!_isCanceled)
+				_waitHandle.WaitOne();
 			// The error is copied to a local first because the action thread may change the field
 			// at the same time.
 			var exc = _error;
@@ -135,10 +137,13 @@ namespace Solneto.Batch.Core.Actions
 
 		private void Dispose(bool disposing)
 		{
-			_isDisposed = true;
-			// The action callbacks check _isDisposed before calling Set, so they do not touch the
-			// handle after it has been disposed.
-			_waitHandle.Dispose();
+			// The action callbacks check _isDisposed and call Set under the same lock, so they do
+			// not touch the handle after it has been disposed.
+			lock (_waitHandle)
+			{
+				_isDisposed = true;
+				_waitHandle.Dispose();
+			}
 
 			if (disposing)
 			{

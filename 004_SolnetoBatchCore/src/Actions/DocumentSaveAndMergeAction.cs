@@ -109,9 +109,6 @@ namespace Solneto.Batch.Core.Actions
         var pdfFiles = new List<string>(_docsToMerge.Count);
         foreach (var doc in _docsToMerge)
         {
-          // Documents are marked Saved before the merge runs; if the merge throws, the catch below
-          // changes them to Errored.
-          doc.Status = DocumentStatus.Saved;
           pdfFiles.Add(GetDocumentPath(doc));
         }
 
@@ -127,6 +124,12 @@ namespace Solneto.Batch.Core.Actions
             if (!string.IsNullOrEmpty(destFile))
             {
               _userInteractionService.Merge(destFile, pdfFiles.ToArray(), _insertBlankPage);
+              // Documents are marked Saved only once merged; if the merge throws, the catch below
+              // marks them Errored, and a cancelled or declined merge leaves them to a later run.
+              foreach (var doc in _docsToMerge)
+              {
+                doc.Status = DocumentStatus.Saved;
+              }
               Logger.Info("Documents have been successfully merged to '{0}'.", destFile);
             }
           }
@@ -142,8 +145,7 @@ namespace Solneto.Batch.Core.Actions
       }
       catch (Exception ex)
       {
-        // Any failure marks every queued document as Errored, including those already counted as
-        // merged.
+        // Any failure marks every queued document as Errored.
         foreach (var doc in _docsToMerge)
         {
           doc.Status = DocumentStatus.Error;

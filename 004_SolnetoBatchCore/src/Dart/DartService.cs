@@ -129,10 +129,11 @@ namespace Solneto.Batch.Core.Dart
 
 			try
 			{
-				var webRequestStream = state.WebRequest.EndGetRequestStream(ar);
-
-				// Write uploaded stream to request stream
-				WriteRequestBody(state.Request.RequestStream, webRequestStream);
+				using (var webRequestStream = state.WebRequest.EndGetRequestStream(ar))
+				{
+					// Write uploaded stream to request stream
+					WriteRequestBody(state.Request.RequestStream, webRequestStream);
+				}
 
 				// Required to set ContentLength property of HttpWebRequest
 				state.WebRequest.BeginGetResponse(GetResponseCallback, state);
@@ -161,7 +162,12 @@ namespace Solneto.Batch.Core.Dart
 			}
 			catch (Exception e)
 			{
-				CompleteRequest(state, null, e);
+				// An HTTP error status comes as a WebException carrying the response: it is read into
+				// the result and released.
+				using (var errorResponse = (e as WebException)?.Response as HttpWebResponse)
+				{
+					CompleteRequest(state, errorResponse, e);
+				}
 			}
 		}
 

@@ -41,12 +41,13 @@ namespace Solneto.Batch.Core.Queues
                 _documentStatusChangedListener = documentStatusChangedListener;
             }
 
-            internal void Reset()
+            internal Document Reset()
             {
                 _document.Status = _state;
                 // Removing the handler here stands in for the removal FetchDocumentsQueue skips
                 // for a document finished while paused.
                 _document.StatusChanged -= new EventHandler(_documentStatusChangedListener.GetEventHandler());
+                return _document;
             }
         }
 
@@ -205,11 +206,17 @@ namespace Solneto.Batch.Core.Queues
         {
             CheckState();
 
-            // The paused document is taken atomically, so only one caller restores it even if
-            // Resume is called twice.
-            Interlocked.Exchange(ref _pausedDocument, null)?.Reset();
+            // The paused document is taken atomically, so only one caller restores it and
+            // reports it ready even if Resume is called twice.
+            var pausedDocument = Interlocked.Exchange(ref _pausedDocument, null)?.Reset();
 
             _isPaused = false;
+
+            if (pausedDocument != null)
+            {
+                OnDocumentReady(new GenericEventArgs<Document>(pausedDocument));
+                OnDocumentsQueueChanged(EventArgs.Empty);
+            }
 
             _waiter.Set();
         }
@@ -524,8 +531,10 @@ namespace Solneto.Batch.Core.Queues
                 {
                     try
                     {
-                        _currentDocumentActionAwaiter = currentActionForConvert.GetExecutionAwaiter();
-                        _currentDocumentActionAwaiter.Run(currentDoc, _documentsExecutor);
+                        // Kept in a local too: Clear may set the field to null while this runs.
+                        var awaiter = currentActionForConvert.GetExecutionAwaiter();
+                        _currentDocumentActionAwaiter = awaiter;
+                        awaiter.Run(currentDoc, _documentsExecutor);
 
                         // Each action is queued for Finish only once, however many documents it
                         // ran.
@@ -536,7 +545,7 @@ namespace Solneto.Batch.Core.Queues
 
                         // Blocks until this document is done, which keeps processing strictly one
                         // document at a time.
-                        _currentDocumentActionAwaiter.Wait();
+                        awaiter.Wait();
 
                         if (currentDoc.Status == DocumentStatus.Cancelled &&
                             currentActionForConvert.PropagateCancellation)
@@ -560,7 +569,7 @@ namespace Solneto.Batch.Core.Queues
                     if (_isPaused)
                     {
                         // A document that completes after a pause is neither reported ready nor
-                        // unsubscribed; Resume does that cleanup.
+                        // unsubscribed here; Resume does both.
                         Interlocked.Exchange(ref _pausedDocument,
                                              new PausedDocument(currentDoc, _documentStatusChangedListener));
                     }

@@ -114,8 +114,9 @@ namespace Solneto.Batch.Core.Update
 
         private bool IsOutdated(out string newVersion)
         {
-            var wc = new WebClient();
-            dynamic jsonContent = JObject.Parse(wc.DownloadString(_versionInfoUrl));
+            dynamic jsonContent;
+            using (var wc = new WebClient())
+                jsonContent = JObject.Parse(wc.DownloadString(_versionInfoUrl));
             newVersion = jsonContent.version;
             var assemblyName = Assembly.GetEntryAssembly().GetName();
             var currentVersion = assemblyName.Version;
@@ -129,8 +130,8 @@ namespace Solneto.Batch.Core.Update
             if (!Directory.Exists(DefaultTempFolder))
                 Directory.CreateDirectory(DefaultTempFolder);
 
-            var wc = new WebClient();
-            wc.DownloadFile(_installerUrl, InstallerFilePath);
+            using (var wc = new WebClient())
+                wc.DownloadFile(_installerUrl, InstallerFilePath);
         }
     }
 }

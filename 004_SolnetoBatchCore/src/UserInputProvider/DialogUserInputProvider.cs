@@ -40,26 +40,28 @@ namespace Solneto.Batch.Core.UserInputProvider
 
         string IUserInputProvider.PromptForLocation(string fileName)
         {
-            var folderBrowser = new FolderBrowserDialog
+            using (var folderBrowser = new FolderBrowserDialog
             {
                 ShowNewFolderButton = true
-            };
-
-            return folderBrowser.ShowDialog(Win32Window.Instance) != DialogResult.OK ? null : folderBrowser.SelectedPath;
+            })
+            {
+                return folderBrowser.ShowDialog(Win32Window.Instance) != DialogResult.OK ? null : folderBrowser.SelectedPath;
+            }
         }
 
         PrinterSettings IUserInputProvider.PromptForPrint(string fileName)
         {
-            var printDialog = new PrintDialog
+            using (var printDialog = new PrintDialog
             {
                 AllowPrintToFile = true,
                 AllowSomePages = false,
                 AllowCurrentPage = false,
                 ShowHelp = false,
                 ShowNetwork = false
-            };
-
-            return printDialog.ShowDialog(Win32Window.Instance) != DialogResult.OK ? null : printDialog.PrinterSettings;
+            })
+            {
+                return printDialog.ShowDialog(Win32Window.Instance) != DialogResult.OK ? null : printDialog.PrinterSettings;
+            }
         }
 
         #endregion

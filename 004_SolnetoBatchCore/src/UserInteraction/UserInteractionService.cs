@@ -19,9 +19,16 @@ namespace Solneto.Batch.Core.UserInteraction
 
         private readonly ManualResetEventSlim _waiter;
 
+        private readonly object _requestLock = new object();
+
         private volatile bool _wasConfirmed;
 
-        private UserInteractionResponse _response;
+        /// <summary>The answer as it arrives.</summary>
+        private volatile UserInteractionResponse _received;
+
+        /// <summary>The answer to this thread's last request, read after the request has let the next one in.</summary>
+        [ThreadStatic]
+        private static UserInteractionResponse _response;
 
         public event Action UserInteractionStarted;
 
@@ -213,59 +220,67 @@ namespace Solneto.Batch.Core.UserInteraction
 
         private void ExecuteRequest(string postMessage)
         {
-            try
+            // One request at a time: every answer sets the waiter, so it cannot keep a second one out.
+            lock (_requestLock)
             {
-                _waiter.Wait();
-                _waiter.Reset();
-
-                _wasConfirmed = false;
-                _response = null;
-                _listener.MessageChannel.Post(postMessage);
-
-                _waiter.Wait(5000);
-                if (!_wasConfirmed)
+                try
                 {
-                    PublishCheckUserInteractionError();
-                    throw new Exception(@"UserInteraction module did not respond.");
-                }
+                    _waiter.Wait();
+                    _waiter.Reset();
 
-                _waiter.Reset();
-                if (_response == null) _waiter.Wait();
-            }
-            finally
-            {
-                _waiter.Set();
+                    _wasConfirmed = false;
+                    _received = null;
+                    _listener.MessageChannel.Post(postMessage);
+
+                    _waiter.Wait(5000);
+                    if (!_wasConfirmed)
+                    {
+                        PublishCheckUserInteractionError();
+                        throw new Exception(@"UserInteraction module did not respond.");
+                    }
+
+                    _waiter.Reset();
+                    if (_received == null) _waiter.Wait();
+                    _response = _received;
+                }
+                finally
+                {
+                    _waiter.Set();
+                }
             }
         }
 
         private void CheckActivity()
         {
-            try
+            lock (_requestLock)
             {
-                _waiter.Wait();
-                _waiter.Reset();
-
-                _wasConfirmed = false;
-                var request = new UserInteractionRequest
+                try
                 {
-                    RequestType = UserInteractionRequestType.CheckActivity
-                };
+                    _waiter.Wait();
+                    _waiter.Reset();
 
-                _listener.MessageChannel.Post(request.ToJson());
+                    _wasConfirmed = false;
+                    var request = new UserInteractionRequest
+                    {
+                        RequestType = UserInteractionRequestType.CheckActivity
+                    };
 
-                _waiter.Wait(3000);
-                if (_wasConfirmed)
-                {
-                    PublishCheckUserInteractionSuccess();
+                    _listener.MessageChannel.Post(request.ToJson());
+
+                    _waiter.Wait(3000);
+                    if (_wasConfirmed)
+                    {
+                        PublishCheckUserInteractionSuccess();
+                    }
+                    else
+                    {
+                        PublishCheckUserInteractionError();
+                    }
                 }
-                else
+                finally
                 {
-                    PublishCheckUserInteractionError();
+                    _waiter.Set();
                 }
-            }
-            finally
-            {
-                _waiter.Set();
             }
         }
 
@@ -307,11 +322,11 @@ namespace Solneto.Batch.Core.UserInteraction
 
                     case UserInteractionResponseStatus.Result:
                     case UserInteractionResponseStatus.Error:
-                        _response = response;
+                        _received = response;
                         return;
 
                     case UserInteractionResponseStatus.Closed:
-                        _response = response;
+                        _received = response;
                         PublishCheckUserInteractionError();
                         return;
 

@@ -80,5 +80,40 @@ namespace Solneto.Batch.Tests.Core
             }
             Directory.Delete(folder, true);
         }
+
+        /// <summary>Holds the first save until Gate is set.</summary>
+        private sealed class GatedStore : IStoreService<List<BatchState>>
+        {
+            public readonly ManualResetEventSlim Gate = new ManualResetEventSlim(), Entered = new ManualResetEventSlim();
+            public readonly List<string> Saved = new List<string>();
+
+            public void Save(string name, List<BatchState> instance, string description = null)
+            {
+                if (!Entered.IsSet) { Entered.Set(); Gate.Wait(); }
+                lock (Saved) Saved.Add(instance.Single().Documents.Single().Id);
+            }
+
+            public List<BatchState> Load(string name) => throw new NotSupportedException();
+            public void Delete(string name) => throw new NotSupportedException();
+            public void Rename(string oldName, string newName, string description = null) => throw new NotSupportedException();
+        }
+
+        [Fact]
+        public void StateSavedWhileAnOlderBackgroundSaveWritesIsWrittenLast()
+        {
+            var store = new GatedStore();
+            var saver = new BatchStateSaver(new NLogLogger(), new FakeContainer().Add<IStoreService<List<BatchState>>>(store));
+            List<BatchState> State(string id) => new List<BatchState> { new BatchState { Documents = new[] { new Document { Id = id } } } };
+
+            saver.SaveAsync(State("older"));
+            Assert.True(store.Entered.Wait(5000));
+            var newer = System.Threading.Tasks.Task.Run(() => saver.Save(State("newer")));
+            Thread.Sleep(300);
+            store.Gate.Set();
+
+            Assert.True(newer.Wait(5000));
+            TestUtil.WaitFor(() => { lock (store.Saved) return store.Saved.Count == 2; });
+            Assert.Equal(new[] { "older", "newer" }, store.Saved);
+        }
     }
 }

@@ -76,5 +76,16 @@ namespace Solneto.Batch.Tests.Core
             Assert.Equal("DART Completion Status: TooLarge", error.Message);
             Assert.Equal(200, error.Response.StatusCode);
         }
+
+        [Fact]
+        public void GetResponse_HttpErrorStatus_ThrowsDartExceptionWithTheResponse()
+        {
+            using (var server = new DocumentServer())
+            {
+                var error = Assert.Throws<DartException>(() => new DartService().GetResponse(new DartRequest { Url = server.Url + "missing", HttpMethod = "GET" }));
+
+                Assert.Equal(500, error.Response.StatusCode);
+            }
+        }
     }
 }

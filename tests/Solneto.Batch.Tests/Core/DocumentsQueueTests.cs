@@ -51,6 +51,8 @@ namespace Solneto.Batch.Tests.Core
             var docs = Docs("a", "b");
             using (var queue = Queue())
             {
+                var ready = new ConcurrentQueue<string>();
+                queue.DocumentReady += (s, e) => ready.Enqueue(e.Value.Id);
                 queue.Enqueue(docs, action);
                 queue.Resume();
                 Assert.True(action.Started.Wait(5000));
@@ -61,9 +63,31 @@ namespace Solneto.Batch.Tests.Core
                 Assert.Equal(new[] { "a" }, action.Runs);
                 Assert.True(queue.Contains(docs[1]));
 
+                Assert.Empty(ready);
+
                 queue.Resume();
                 TestUtil.WaitFor(() => docs[1].Status == DocumentStatus.Saved);
                 Assert.Equal(DocumentStatus.Saved, docs[0].Status);
+                TestUtil.WaitFor(() => ready.Count == 2);
+                Assert.Equal(new[] { "a", "b" }, ready);
+            }
+        }
+
+        [Fact]
+        public void Clear_RightAfterTheJobThreadStartedADocument_CancelsItWithoutAnError()
+        {
+            var action = new RecordingAction();
+            var doc = Docs("a").Single();
+            using (var queue = Queue())
+            {
+                var ready = new ManualResetEventSlim();
+                queue.DocumentReady += (s, e) => ready.Set();
+                action.OnRun = () => queue.Clear();
+                queue.Enqueue(new[] { doc }, action);
+                queue.Resume();
+
+                Assert.True(ready.Wait(5000));
+                Assert.NotEqual(DocumentStatus.Error, doc.Status);
             }
         }
 

@@ -10,6 +10,7 @@ using Solneto.Batch.Common;
 using Solneto.Batch.Common.Channels;
 using Solneto.Batch.Common.Events;
 using Solneto.Batch.Common.Exceptions;
+using Solneto.Batch.Common.Executors;
 using Solneto.Batch.Common.Extensions;
 using Solneto.Batch.Common.Log;
 using Solneto.Batch.Common.Models.UserInteraction;
@@ -57,7 +58,7 @@ namespace Solneto.Batch.Tests.Core
         public bool IsRegistered<T>() => _items.ContainsKey(typeof(T));
     }
 
-    /// <summary>Records the documents it runs; Gate holds each run until set.</summary>
+    /// <summary>Records the documents it runs; Gate holds each run until set; OnRun, when set, runs on another thread right after the queue started a run.</summary>
     internal sealed class RecordingAction : IDocumentAction
     {
         private readonly IDocumentActionAwaiter _awaiter;
@@ -71,6 +72,7 @@ namespace Solneto.Batch.Tests.Core
         public Func<Document, DocumentStatus> Result = doc => DocumentStatus.Saved;
         public readonly ConcurrentQueue<string> Runs = new ConcurrentQueue<string>();
         public int Finished;
+        public Action OnRun;
         public static int Running, MaxRunning;
         public void Setup(BatchSettings settings) { }
         public bool CanExecute(Document doc) => true;
@@ -83,9 +85,24 @@ namespace Solneto.Batch.Tests.Core
             doc.Status = Result(doc);
             Interlocked.Decrement(ref Running);
         }
-        public IDocumentActionAwaiter GetExecutionAwaiter() => _awaiter;
+        public IDocumentActionAwaiter GetExecutionAwaiter() => OnRun == null ? _awaiter : new HookedAwaiter(_awaiter, OnRun);
         public void Finish() => Interlocked.Increment(ref Finished);
         public void Dispose() => _awaiter.Dispose();
+
+        private sealed class HookedAwaiter : IDocumentActionAwaiter
+        {
+            private readonly IDocumentActionAwaiter _inner;
+            private readonly Action _onRun;
+            public HookedAwaiter(IDocumentActionAwaiter inner, Action onRun) { _inner = inner; _onRun = onRun; }
+            public event EventHandler Cancelled { add => _inner.Cancelled += value; remove => _inner.Cancelled -= value; }
+            public bool IsCanceled => _inner.IsCanceled;
+            public bool IsWaiting => _inner.IsWaiting;
+            public void Run(Document doc) => _inner.Run(doc);
+            public void Run(Document doc, IExecutor executor) { _inner.Run(doc, executor); System.Threading.Tasks.Task.Run(_onRun).Wait(); }
+            public void Cancel() => _inner.Cancel();
+            public void Wait() => _inner.Wait();
+            public void Dispose() => _inner.Dispose();
+        }
     }
 
     internal sealed class FakePdfHelper : IPdfHelper

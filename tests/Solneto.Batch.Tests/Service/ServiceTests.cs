@@ -208,6 +208,26 @@ namespace Solneto.Batch.Tests.Service
         }
 
         [Fact]
+        public void MergeJobDeclinedAtTheFolderPromptLeavesItsDocumentsDownloadedNotSaved()
+        {
+            using (var run = Start(register: container => container.RegisterInstance<IUserInputProvider>(new PromptAnswer())))
+            using (var client = new ChannelClient(run.Url))
+            using (new ChannelClient(run.Url, Answer))
+            {
+                PostSettings(client, new BatchSettings { SaveDirectory = Out, PromptForLocation = true });
+                client.Post("/batch/commands/job", Job(BatchOperation.Save, true, "d1"));
+
+                // the state posted when the job is done
+                var done = client.WaitFor(Manager, data => data.StartsWith("[") && (data.Contains("\"status\":2,") || data.Contains("\"status\":4,")));
+                Assert.Contains("\"status\":" + (int)DocumentStatus.Downloaded + ",", done);
+                lock (_requests)
+                {
+                    Assert.DoesNotContain(_requests, r => r.RequestType == UserInteractionRequestType.Merge);
+                }
+            }
+        }
+
+        [Fact]
         public void PrintJobSendsTheFileWithThePromptedSettings()
         {
             var prompt = new PromptAnswer();
@@ -379,7 +399,8 @@ namespace Solneto.Batch.Tests.Service
 
         private sealed class PromptAnswer : IUserInputProvider
         {
-            public string PromptForLocation(string fileName) => throw new NotSupportedException();
+            // the user dismisses the folder dialog
+            public string PromptForLocation(string fileName) => null!;
 
             public PrinterSettings PromptForPrint(string fileName) => new PrinterSettings { Copies = 2 };
         }
