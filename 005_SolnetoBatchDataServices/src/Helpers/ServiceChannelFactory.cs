@@ -189,9 +189,8 @@ namespace Solneto.Batch.DataServices.Helpers
                 return binding;
             }
 
-            // Null when the section holds no named configuration of this type, leaving the
-            // endpoint without a binding.
-            return null;
+            // With no configuration of this type in the section, the binding takes its defaults.
+            return (Binding)Activator.CreateInstance(bindingElementCollection.BindingType);
         }
 
         /// <summary>

@@ -44,10 +44,10 @@ namespace Solneto.Batch.DataServices.Helpers
             finally
             {
                 // Null only when creating or casting the channel failed, in which case there is
-                // nothing to close.
+                // nothing to close. A faulted channel cannot be closed, only aborted.
                 if (channel != null)
                 {
-                    channel.Close();
+                    if (channel.State == CommunicationState.Faulted) channel.Abort(); else channel.Close();
                 }
             }
         }
@@ -74,7 +74,7 @@ namespace Solneto.Batch.DataServices.Helpers
             {
                 if (channel != null)
                 {
-                    channel.Close();
+                    if (channel.State == CommunicationState.Faulted) channel.Abort(); else channel.Close();
                 }
             }
         }

@@ -78,6 +78,20 @@ namespace Solneto.Batch.Tests.DataServices
         }
 
         [Fact]
+        public void AStandardBindingWithNoConfigurationInTheFileTakesItsDefaults()
+        {
+            File.WriteAllText(_configurationPath,
+                "<configuration><system.serviceModel><client><endpoint address=\"http://localhost/unused\" binding=\"basicHttpBinding\"" +
+                " contract=\"DocumentStoreService.DocumentStore_1Soap\" name=\"" + EndpointName + "\" /></client></system.serviceModel></configuration>");
+            var settings = new BatchSettings { SaveDirectory = "/tmp/out" };
+            var store = Store<BatchSettings>();
+
+            store.Save("Settings", settings);
+
+            Assert.Equal(settings, store.Load("Settings"));
+        }
+
+        [Fact]
         public void RepositoriesGiveTheirDefaultsForAMissingName()
         {
             Assert.Null(new SettingsRepository(Store<BatchSettings>()).Get());
