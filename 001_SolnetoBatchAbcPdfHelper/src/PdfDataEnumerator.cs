@@ -69,11 +69,16 @@ namespace Solneto.Batch.AbcPdfHelper
                     embeddedDocument.Read(data2.GetData(), new XReadOptions { OpenPortfolios = false });
 
                     // Recursion handles portfolios nested inside embedded PDFs, and only the leaf
-                    // documents are yielded.
+                    // documents are yielded; a nested portfolio that is not itself yielded is
+                    // disposed here.
+                    var isLeaf = false;
                     foreach (var pdfDoc in EnumeratePdfDocumentsData(embeddedDocument))
                     {
+                        isLeaf |= ((AbcPdfDoc)pdfDoc).Document == embeddedDocument;
                         yield return pdfDoc;
                     }
+                    if (!isLeaf)
+                        embeddedDocument.Dispose();
                 }
             }
             // If a file carries attachments but none of them is a PDF, the container itself is the

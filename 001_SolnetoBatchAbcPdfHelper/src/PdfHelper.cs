@@ -183,10 +183,15 @@ namespace Solneto.Batch.AbcPdfHelper
                     var embeddedDocument = new Doc();
                     embeddedDocument.Read(data.GetData(), new XReadOptions { OpenPortfolios = false });
 
+                    var isLeaf = false;
                     foreach (var pdfDoc in EnumeratePdfDocuments(embeddedDocument))
                     {
+                        isLeaf |= pdfDoc == embeddedDocument;
                         yield return pdfDoc;
                     }
+                    // a nested portfolio yields its leaves, which the caller disposes, but not itself
+                    if (!isLeaf)
+                        embeddedDocument.Dispose();
                 }
             }
             if (!hasPdfPortfolios)

@@ -35,6 +35,9 @@ namespace Solneto.Batch.AbcPdfRasterizer
 			abcDocument.Rendering.DotsPerInchX = Math.Max(MinResolution, Math.Min(MaxResolution, e.PageSettings.PrinterResolution.X / 1.85));
 			abcDocument.Rendering.DotsPerInchY = Math.Max(MinResolution, Math.Min(MaxResolution, e.PageSettings.PrinterResolution.Y / 1.85));
 			var bitmap = abcDocument.Rendering.GetBitmap();
+			// a Doc read here for this page is released here; an open one stays its owner's
+			if (abcDocument != doc?.Document)
+				abcDocument.Dispose();
 			return bitmap;
 		}
 	}
