@@ -28,14 +28,12 @@ namespace Solneto.Batch.DataServices.Helpers
             // The key joins the type's short name and endpoint name with no separator, so
             // same-named types in different namespaces share one entry.
             string cacheKey = typeof(TChannel).Name + endpointConfigurationName;
-            // Built under the lock, so two threads missing at once build one factory.
-            lock (this._factoryCache)
+            // Two threads missing at once may each build a factory; the last write wins and the
+            // other is never disposed.
+            if (!this._factoryCache.TryGetValue(cacheKey, out factory))
             {
-                if (!this._factoryCache.TryGetValue(cacheKey, out factory))
-                {
-                    factory = BuildChannelFactory<TChannel>(endpointConfigurationName);
-                    this._factoryCache[cacheKey] = factory;
-                }
+                factory = BuildChannelFactory<TChannel>(endpointConfigurationName);
+                this._factoryCache[cacheKey] = factory;
             }
 
             // A new lightweight client is returned each time, while the cached factory underneath
