@@ -99,7 +99,11 @@ namespace Solneto.Batch.Tests.Common
         public void WeakEventListenerLetsTheSubscriberOfALongLivedSourceBeCollected()
         {
             var document = new Document();
-            var subscriber = Subscribe(document);
+            WeakReference subscriber = null;
+            // subscribed on a thread that ends, so no stack of this test still holds the subscriber
+            var thread = new Thread(() => subscriber = Subscribe(document));
+            thread.Start();
+            thread.Join();
 
             GC.Collect();
             GC.WaitForPendingFinalizers();
