@@ -23,7 +23,6 @@ using Solneto.Workspace.BatchService.Channels;
 using Unity;
 using Unity.Lifetime;
 using AppContext = Solneto.Batch.Common.Configuration.AppContext;
-using IChannelFactory = Solneto.Batch.Common.Channels.IChannelFactory;
 
 namespace Solneto.Workspace.BatchService
 {
