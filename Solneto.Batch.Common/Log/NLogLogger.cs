@@ -11,7 +11,7 @@ namespace Solneto.Batch.Common.Log
     /// <summary>Defines the logger object.</summary>
     public class NLogLogger : ILogger
     {
-        private const string FileTargerName = "File";
+        private const string FileTargetName = "File";
 
         private string? _logDirectory;
         /// <summary>
@@ -237,7 +237,7 @@ namespace Solneto.Batch.Common.Log
             // An existing configuration is reused so targets set up elsewhere are kept; a new one
             // is created only if none exists.
             var logConfig = LogManager.Configuration ?? new LoggingConfiguration();
-            var fileTarget = logConfig.FindTargetByName<FileTarget>(FileTargerName);
+            var fileTarget = logConfig.FindTargetByName<FileTarget>(FileTargetName);
 
             // The target and its rule are created only once, so later Setup calls change only the
             // file paths and size and never the minimum level.
@@ -253,7 +253,7 @@ namespace Solneto.Batch.Common.Log
                     Layout = "[${longdate} | ${level:uppercase=true}] ${message} ${onexception:EXCEPTION OCCURRED\\:${exception:format=tostring}}"
                 };
 
-                logConfig.AddTarget(FileTargerName, fileTarget!);
+                logConfig.AddTarget(FileTargetName, fileTarget);
                 logConfig.LoggingRules.Add(new LoggingRule("*", Transform(minLogLevel), fileTarget));
             }
 
