@@ -29,7 +29,7 @@ namespace Solneto.Batch.Common.Models
             {
                 // Whitespace-only tokens are skipped; a token is added under this fixed key only
                 // when it has content.
-                SecurityTokens.Add("iPlanetDirectoryPro", securityToken!);
+                SecurityTokens.Add(Constants.Auth.AaaSessionTokenCookieName, securityToken!);
             }
 
             if (!string.IsNullOrWhiteSpace(securityTokens))
