@@ -84,8 +84,8 @@ namespace Solneto.Batch.Common.Models
         {
             // Only the lowest bit of Operation survives a 31-bit shift, landing in the sign bit;
             // values 0 and 2 give 0, value 1 gives int.MinValue.
-            var res = (int)Operation << 31;
-            var r = unchecked((397 * MergeFiles.GetHashCode()) + InsertBlankPage.GetHashCode());
+            var hash = (int)Operation << 31;
+            var contentHash = unchecked((397 * MergeFiles.GetHashCode()) + InsertBlankPage.GetHashCode());
 
             foreach (var doc in Documents)
             {
@@ -93,14 +93,14 @@ namespace Solneto.Batch.Common.Models
                 {
                     // XOR ignores order, which stays consistent with the order-sensitive Equals,
                     // since equal states still produce equal hashes.
-                    r = unchecked(r ^ doc.GetHashCode());
+                    contentHash = unchecked(contentHash ^ doc.GetHashCode());
                 }
             }
 
             // Masking clears the sign bit so the documents part cannot disturb the bit set from
             // Operation.
-            res += r & int.MaxValue;
-            return res;
+            hash += contentHash & int.MaxValue;
+            return hash;
         }
     }
 }

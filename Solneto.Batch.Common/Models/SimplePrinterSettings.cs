@@ -152,7 +152,7 @@ namespace Solneto.Batch.Common.Models
 
             // Properties are assigned in initializer order, so PrinterName is set after the
             // page-range values.
-            var res = new PrinterSettings
+            var printerSettings = new PrinterSettings
             {
                 Collate = settings.Collate,
                 Copies = settings.Copies,
@@ -176,14 +176,14 @@ namespace Solneto.Batch.Common.Models
             {
                 // Only a non-empty name is assigned; an empty one is left at the PrinterSettings
                 // default.
-                res.PrintFileName = settings.PrintFileName;
+                printerSettings.PrintFileName = settings.PrintFileName;
             }
 
             // PageSettings is assumed non-null here; a null value makes CopyToPageSettings throw
             // ArgumentNullException.
-            SimplePageSettings.CopyToPageSettings(res.DefaultPageSettings, settings.PageSettings!);
+            SimplePageSettings.CopyToPageSettings(printerSettings.DefaultPageSettings, settings.PageSettings!);
 
-            return res;
+            return printerSettings;
         }
     }
 }
