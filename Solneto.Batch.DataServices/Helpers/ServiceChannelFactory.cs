@@ -291,10 +291,10 @@ namespace Solneto.Batch.DataServices.Helpers
                 {
                     // CreateBehavior is not public on BehaviorExtensionElement, so it is called
                     // through reflection.
-                    object obj2 = extensionElement.GetType().InvokeMember("CreateBehavior", BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.NonPublic, null, extensionElement, null);
-                    if (obj2 != null)
+                    object behavior = extensionElement.GetType().InvokeMember("CreateBehavior", BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.NonPublic, null, extensionElement, null);
+                    if (behavior != null)
                     {
-                        serviceEndpoint.Behaviors.Add((IEndpointBehavior)obj2);
+                        serviceEndpoint.Behaviors.Add((IEndpointBehavior)behavior);
                     }
                 }
             }

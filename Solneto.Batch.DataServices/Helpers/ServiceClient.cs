@@ -34,12 +34,12 @@ namespace Solneto.Batch.DataServices.Helpers
             IChannel channel = null;
             try
             {
-                TChannel temp = this.CreateChannel();
+                TChannel typedChannel = this.CreateChannel();
                 // The cast relies on channels from a WCF channel factory also implementing
                 // IChannel; any other factory would throw here.
-                channel = (IChannel)temp;
+                channel = (IChannel)typedChannel;
                 channel.Open();
-                action(temp);
+                action(typedChannel);
             }
             finally
             {
@@ -65,10 +65,10 @@ namespace Solneto.Batch.DataServices.Helpers
             IChannel channel = null;
             try
             {
-                TChannel temp = this.CreateChannel();
-                channel = (IChannel)temp;
+                TChannel typedChannel = this.CreateChannel();
+                channel = (IChannel)typedChannel;
                 channel.Open();
-                return func(temp);
+                return func(typedChannel);
             }
             finally
             {
