@@ -48,15 +48,15 @@ namespace Solneto.Batch.DataServices.Helpers
         /// <summary>
         /// Builds the channel factory
         /// </summary>
-        /// <typeparam name="TClient">The channel type</typeparam>
+        /// <typeparam name="TChannel">The channel type</typeparam>
         /// <param name="endpointConfigurationName">The endpoint configuration</param>
         /// <returns>The channel factory</returns>
-        protected override IChannelFactory<TClient> BuildChannelFactory<TClient>(string endpointConfigurationName)
+        protected override IChannelFactory<TChannel> BuildChannelFactory<TChannel>(string endpointConfigurationName)
         {
             // Every client is sent to the routing service URL, whatever address its endpoint
             // configuration holds.
             string routingServiceUrl = _serviceUrlResolver.GetServiceUrl("COMMON/WEBSERVICES/URL/ROUTINGSERVICE");
-            var factory = new ServiceChannelFactory<TClient>(_applicationConfiguration.ConfigurationPath, endpointConfigurationName, routingServiceUrl);
+            var factory = new ServiceChannelFactory<TChannel>(_applicationConfiguration.ConfigurationPath, endpointConfigurationName, routingServiceUrl);
 
             // Behaviors are added before the factory opens, because WCF reads endpoint behaviors
             // when the first channel is created.

@@ -44,10 +44,10 @@ namespace Solneto.Batch.DataServices.Helpers
         /// <summary>
         /// Builds the channel factory
         /// </summary>
-        /// <typeparam name="TClient">The channel type</typeparam>
+        /// <typeparam name="TChannel">The channel type</typeparam>
         /// <param name="endpointConfigurationName">The endpoint configuration</param>
         /// <returns>The channel factory</returns>
-        protected abstract IChannelFactory<TClient> BuildChannelFactory<TClient>(string endpointConfigurationName);
+        protected abstract IChannelFactory<TChannel> BuildChannelFactory<TChannel>(string endpointConfigurationName);
 
         /// <summary>
         /// Disposes the cached channel factories
