@@ -58,15 +58,15 @@ namespace Solneto.Batch.AbcPdfHelper
             bool hasPdfPortfolios = false;
             foreach (var embeddedFile in embeddedFileDict.Values)
             {
-                var data2 = embeddedFile.EmbeddedFile;
+                var embeddedFileData = embeddedFile.EmbeddedFile;
                 // An embedded file counts as a PDF if its subtype is application/pdf or its name
                 // ends in .pdf, ignoring case. Entries that fail to decompress are skipped.
-                if (data2 != null && data2.Decompress() && (String.Equals(data2.Subtype, "application/pdf", StringComparison.OrdinalIgnoreCase)
+                if (embeddedFileData != null && embeddedFileData.Decompress() && (String.Equals(embeddedFileData.Subtype, "application/pdf", StringComparison.OrdinalIgnoreCase)
                                                             || (!String.IsNullOrEmpty(embeddedFile.Uri) && embeddedFile.Uri.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))))
                 {
                     hasPdfPortfolios = true;
                     var embeddedDocument = new Doc();
-                    embeddedDocument.Read(data2.GetData(), new XReadOptions { OpenPortfolios = false });
+                    embeddedDocument.Read(embeddedFileData.GetData(), new XReadOptions { OpenPortfolios = false });
 
                     // Recursion handles portfolios nested inside embedded PDFs, and only the leaf
                     // documents are yielded; a nested portfolio that is not itself yielded is
