@@ -38,7 +38,7 @@ namespace Solneto.Batch.AbcPdfHelper
 
         /// <summary>
         /// ABCpdf document being wrapped.
-        /// Unfortunately, ABCda uses explicit implementation for page access, so we need direct access.
+        /// Unfortunately, ABCpdf uses explicit implementation for page access, so we need direct access.
         /// </summary>
         public Doc Document
         {
