@@ -135,11 +135,11 @@ namespace Solneto.Batch.Core
         /// </summary>
         public void Dispose()
         {
-            _documentAddListener.SafeUnsibscribeAndDispose(AddDocumentsReceived);
-            _stateChangeListener.SafeUnsibscribeAndDispose(SetBatchStateReceived);
-            _stateDownloadListener.SafeUnsibscribeAndDispose(SetBatchStateDownloadReceived);
-            _settingsChangeListener.SafeUnsibscribeAndDispose(SetSettingsReceived);
-            _showListener.SafeUnsibscribeAndDispose(ShowBatchManagerReceived);
+            _documentAddListener.SafeUnsubscribeAndDispose(AddDocumentsReceived);
+            _stateChangeListener.SafeUnsubscribeAndDispose(SetBatchStateReceived);
+            _stateDownloadListener.SafeUnsubscribeAndDispose(SetBatchStateDownloadReceived);
+            _settingsChangeListener.SafeUnsubscribeAndDispose(SetSettingsReceived);
+            _showListener.SafeUnsubscribeAndDispose(ShowBatchManagerReceived);
             _documentsQueue.DocumentReady -= DocumentReady;
             _documentsQueue.Dispose();
             _folderTreeService.SafeDispose();

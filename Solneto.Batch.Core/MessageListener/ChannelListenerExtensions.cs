@@ -10,7 +10,7 @@ namespace Solneto.Batch.Core.MessageListener
         /// <summary>
         /// Detaches the handler and disposes the listener; does nothing for a null listener.
         /// </summary>
-        internal static void SafeUnsibscribeAndDispose<TEventArgs>(this BaseChannelListener<TEventArgs> listener,
+        internal static void SafeUnsubscribeAndDispose<TEventArgs>(this BaseChannelListener<TEventArgs> listener,
             EventHandler<TEventArgs> handler)
             where TEventArgs : EventArgs
         {

@@ -25,7 +25,7 @@ namespace Solneto.Batch.Core.Ping
 
         public void Dispose()
         {
-            _listener.SafeUnsibscribeAndDispose(OnDataReceived);
+            _listener.SafeUnsubscribeAndDispose(OnDataReceived);
         }
 
         private void OnDataReceived(object sender, GenericEventArgs<string> e)
