@@ -73,14 +73,14 @@ namespace Solneto.Batch.Core
         /// </summary>
         private void Save()
         {
-            var savedSearchRepository = new StateRepository(_container.Resolve<IStoreService<List<BatchState>>>());
+            var stateRepository = new StateRepository(_container.Resolve<IStoreService<List<BatchState>>>());
             // one write at a time, each taking the newest states, so an older write cannot land after a newer one
             lock (_saveLock)
             {
                 var states = Interlocked.Exchange(ref _states, null);
                 if (states != null)
                 {
-                    savedSearchRepository.Save(states);
+                    stateRepository.Save(states);
                 }
             }
         }
