@@ -508,7 +508,7 @@ namespace Solneto.Batch.Core.Queues
             while (_documentsQueue.Count > 0 && !_isPaused)
             {
                 Document currentDoc = null;
-                IDocumentAction currentActionForConvert = null;
+                IDocumentAction currentAction = null;
                 lock (_documentsQueue)
                 {
                     if (_documentsQueue.Count > 0)
@@ -523,7 +523,7 @@ namespace Solneto.Batch.Core.Queues
 
                         QueueItem queueItem = _documentsQueue.Dequeue();
                         currentDoc = queueItem.Document;
-                        currentActionForConvert = queueItem.Action;
+                        currentAction = queueItem.Action;
                     }
                 }
 
@@ -532,15 +532,15 @@ namespace Solneto.Batch.Core.Queues
                     try
                     {
                         // Kept in a local too: Clear may set the field to null while this runs.
-                        var awaiter = currentActionForConvert.GetExecutionAwaiter();
+                        var awaiter = currentAction.GetExecutionAwaiter();
                         _currentDocumentActionAwaiter = awaiter;
                         awaiter.Run(currentDoc, _documentsExecutor);
 
                         // Each action is queued for Finish only once, however many documents it
                         // ran.
-                        if (!_actionsToFinishQueue.Contains(currentActionForConvert))
+                        if (!_actionsToFinishQueue.Contains(currentAction))
                         {
-                            _actionsToFinishQueue.Enqueue(currentActionForConvert);
+                            _actionsToFinishQueue.Enqueue(currentAction);
                         }
 
                         // Blocks until this document is done, which keeps processing strictly one
@@ -548,7 +548,7 @@ namespace Solneto.Batch.Core.Queues
                         awaiter.Wait();
 
                         if (currentDoc.Status == DocumentStatus.Cancelled &&
-                            currentActionForConvert.PropagateCancellation)
+                            currentAction.PropagateCancellation)
                         {
                             // Cancelling a document whose action propagates cancellation marks
                             // every remaining queued document Cancelled as well.
