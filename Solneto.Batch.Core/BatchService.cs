@@ -32,7 +32,7 @@ namespace Solneto.Batch.Core
         private ICheckUiWindowService _checkUiWindowService;
         private FolderTreeService _folderTreeService;
         private CommandsDispatcher _commandsDispatcher;
-        private IPingService _pingDispatcher;
+        private IPingService _pingService;
         private DocumentListener _documentAddListener;
         private StateChangeListener _stateChangeListener;
         private StateDownloadListener _stateDownloadListener;
@@ -144,7 +144,7 @@ namespace Solneto.Batch.Core
             _documentsQueue.Dispose();
             _folderTreeService.SafeDispose();
             _commandsDispatcher.SafeDispose();
-            _pingDispatcher.SafeDispose();
+            _pingService.SafeDispose();
             _checkUiWindowService.SafeDispose();
         }
 
@@ -372,7 +372,7 @@ namespace Solneto.Batch.Core
             _commandsDispatcher.Register("getStates", cmd => { PostCurrentStates(); });
             _commandsDispatcher.Register("clearCompleted", cmd => { ClearCompletedDocuments(); });
 
-            _pingDispatcher = _container.Resolve<IPingServiceFactory>().Create(configuration, channelFactory.CreateListenChannel("/batch/commands/ping"), logger);
+            _pingService = _container.Resolve<IPingServiceFactory>().Create(configuration, channelFactory.CreateListenChannel("/batch/commands/ping"), logger);
 
             if (_container.IsRegistered<ICheckUiWindowService>())
             {
