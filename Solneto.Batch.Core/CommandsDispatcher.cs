@@ -17,7 +17,7 @@ namespace Solneto.Batch.Core
 
         private readonly ILogger _logger;
         private readonly CommandsListener _listener;
-        private readonly IDictionary<string, Action<string>> _commandDispatchers;
+        private readonly IDictionary<string, Action<string>> _commandHandlers;
 
         #endregion
 
@@ -31,7 +31,7 @@ namespace Solneto.Batch.Core
             _logger = logger;
             _listener = new CommandsListener(channel, logger);
             _listener.DataReceived += OnDataReceived;
-            _commandDispatchers = new Dictionary<string, Action<string>>();
+            _commandHandlers = new Dictionary<string, Action<string>>();
         }
 
         #endregion
@@ -51,13 +51,13 @@ namespace Solneto.Batch.Core
             Guard.ThrowOnStringNullOrEmpty(command, nameof(command));
             Guard.ThrowOnNull(commandHandler, nameof(commandHandler));
 
-            if (!_commandDispatchers.TryGetValue(command, out var dispatcher))
+            if (!_commandHandlers.TryGetValue(command, out var handlers))
             {
-                _commandDispatchers.Add(command, commandHandler);
+                _commandHandlers.Add(command, commandHandler);
             }
             else
             {
-                _commandDispatchers[command] = dispatcher + commandHandler;
+                _commandHandlers[command] = handlers + commandHandler;
             }
         }
 
@@ -71,17 +71,17 @@ namespace Solneto.Batch.Core
             Guard.ThrowOnStringNullOrEmpty(command, nameof(command));
             Guard.ThrowOnNull(commandHandler, nameof(commandHandler));
 
-            if (_commandDispatchers.TryGetValue(command, out var dispatcher))
+            if (_commandHandlers.TryGetValue(command, out var handlers))
             {
-                if (dispatcher != null)
+                if (handlers != null)
                 {
-                    dispatcher -= commandHandler;
-                    _commandDispatchers[command] = dispatcher;
+                    handlers -= commandHandler;
+                    _commandHandlers[command] = handlers;
                 }
 
-                if (dispatcher == null)
+                if (handlers == null)
                 {
-                    _commandDispatchers.Remove(command);
+                    _commandHandlers.Remove(command);
                 }
             }
         }
@@ -93,7 +93,7 @@ namespace Solneto.Batch.Core
         internal void UnregisterAll(string command)
         {
             Guard.ThrowOnStringNullOrEmpty(command, nameof(command));
-            _commandDispatchers.Remove(command);
+            _commandHandlers.Remove(command);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Solneto.Batch.Core
         /// </summary>
         internal void UnregisterAll()
         {
-            _commandDispatchers.Clear();
+            _commandHandlers.Clear();
         }
 
         #endregion
@@ -112,9 +112,9 @@ namespace Solneto.Batch.Core
         {
             try
             {
-                if (_commandDispatchers.TryGetValue(e.Value, out var dispatcher))
+                if (_commandHandlers.TryGetValue(e.Value, out var handlers))
                 {
-                    dispatcher(e.Value);
+                    handlers(e.Value);
                 }
                 else
                 {
@@ -139,7 +139,7 @@ namespace Solneto.Batch.Core
         private void Dispose(bool disposing)
         {
             _listener.Dispose();
-            _commandDispatchers.Clear();
+            _commandHandlers.Clear();
         }
 
         #endregion
