@@ -25,7 +25,7 @@ namespace Solneto.Batch.Core.Queues
         private sealed class PausedDocument
         {
             private readonly Document _document;
-            private readonly DocumentStatus _state;
+            private readonly DocumentStatus _status;
 
             private readonly WeakEventListener<EventArgs> _documentStatusChangedListener;
 
@@ -33,8 +33,8 @@ namespace Solneto.Batch.Core.Queues
                                     WeakEventListener<EventArgs> documentStatusChangedListener)
             {
                 _document = doc;
-                _state = doc.Status;
-                // The status seen before the pause is kept in _state, so forcing Paused here loses
+                _status = doc.Status;
+                // The status seen before the pause is kept in _status, so forcing Paused here loses
                 // nothing that Reset cannot put back.
                 doc.Status = DocumentStatus.Paused;
 
@@ -43,7 +43,7 @@ namespace Solneto.Batch.Core.Queues
 
             internal Document Reset()
             {
-                _document.Status = _state;
+                _document.Status = _status;
                 // Removing the handler here stands in for the removal FetchDocumentsQueue skips
                 // for a document finished while paused.
                 _document.StatusChanged -= new EventHandler(_documentStatusChangedListener.GetEventHandler());
