@@ -15,7 +15,7 @@ namespace Solneto.Batch.Core.Actions
   /// </summary>
   internal class DocumentSaveAction : DocumentDownloadAction
   {
-    #region Fileds
+    #region Fields
     /// <summary>
     /// Prompted save location (only returned once)
     /// </summary>
