@@ -552,9 +552,9 @@ namespace Solneto.Batch.Core
         private static void AddDocumentsToState(BatchState batchState, Document[] documents)
         {
             if (documents.Length == 0) return;
-            var arr = new List<Document>(batchState.Documents);
-            arr.AddRange(documents);
-            batchState.Documents = arr.ToArray();
+            var documentList = new List<Document>(batchState.Documents);
+            documentList.AddRange(documents);
+            batchState.Documents = documentList.ToArray();
         }
 
         /// <summary>
