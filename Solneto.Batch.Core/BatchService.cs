@@ -366,11 +366,11 @@ namespace Solneto.Batch.Core
             _settingsChangeListener.DataReceived += SetSettingsReceived;
             _commandsDispatcher =
                 new CommandsDispatcher(channelFactory.CreateListenChannel("/batch/commands/queue"), logger);
-            _commandsDispatcher.Register("pause", cmd => { PauseDocumentsQueue(); });
-            _commandsDispatcher.Register("resume", cmd => { ResumeDocumentsQueue(); });
-            _commandsDispatcher.Register("getSettings", cmd => { PostSettings(); });
-            _commandsDispatcher.Register("getStates", cmd => { PostCurrentStates(); });
-            _commandsDispatcher.Register("clearCompleted", cmd => { ClearCompletedDocuments(); });
+            _commandsDispatcher.Register(CommandsListener.Pause, cmd => { PauseDocumentsQueue(); });
+            _commandsDispatcher.Register(CommandsListener.Resume, cmd => { ResumeDocumentsQueue(); });
+            _commandsDispatcher.Register(CommandsListener.GetSettings, cmd => { PostSettings(); });
+            _commandsDispatcher.Register(CommandsListener.GetStates, cmd => { PostCurrentStates(); });
+            _commandsDispatcher.Register(CommandsListener.ClearCompleted, cmd => { ClearCompletedDocuments(); });
 
             _pingService = _container.Resolve<IPingServiceFactory>().Create(configuration, channelFactory.CreateListenChannel("/batch/commands/ping"), logger);
 
