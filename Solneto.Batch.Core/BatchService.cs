@@ -157,7 +157,7 @@ namespace Solneto.Batch.Core
         }
 
         /// <summary>
-        /// The state is saved with a notification before looking for an update. noFinding=true
+        /// The state is saved with a notification before looking for an update. skipCheck=true
         /// installs an update that is already downloaded and starts no new download check.
         /// </summary>
         private void DocumentsQueueFinished(object sender, EventArgs e)
@@ -575,10 +575,10 @@ namespace Solneto.Batch.Core
         }
 
         /// <summary>
-        /// If an update is ready it installs now. Otherwise, unless noFinding is set, it checks and
+        /// If an update is ready it installs now. Otherwise, unless skipCheck is set, it checks and
         /// downloads, and installs only if the queue is idle when the download completes.
         /// </summary>
-        private void CheckForUpdates(bool noFinding = false)
+        private void CheckForUpdates(bool skipCheck = false)
         {
             if (_updateService?.IsReadyToUpdate ?? false)
             {
@@ -586,7 +586,7 @@ namespace Solneto.Batch.Core
             }
             else
             {
-                if (!noFinding)
+                if (!skipCheck)
                 {
                     _updateService?.CheckAndDownloadUpdatesAsync(() =>
                     {
