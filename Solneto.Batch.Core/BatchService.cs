@@ -32,7 +32,7 @@ namespace Solneto.Batch.Core
         private ICheckUiWindowService _checkUiWindowService;
         private FolderTreeService _folderTreeService;
         private CommandsDispatcher _commandsDispatcher;
-        private IPingService _pingDispatcher;
+        private IPingService _pingService;
         private DocumentListener _documentAddListener;
         private StateChangeListener _stateChangeListener;
         private StateDownloadListener _stateDownloadListener;
@@ -135,16 +135,16 @@ namespace Solneto.Batch.Core
         /// </summary>
         public void Dispose()
         {
-            _documentAddListener.SafeUnsibscribeAndDispose(AddDocumentsReceived);
-            _stateChangeListener.SafeUnsibscribeAndDispose(SetBatchStateReceived);
-            _stateDownloadListener.SafeUnsibscribeAndDispose(SetBatchStateDownloadReceived);
-            _settingsChangeListener.SafeUnsibscribeAndDispose(SetSettingsReceived);
-            _showListener.SafeUnsibscribeAndDispose(ShowBatchManagerReceived);
+            _documentAddListener.SafeUnsubscribeAndDispose(AddDocumentsReceived);
+            _stateChangeListener.SafeUnsubscribeAndDispose(SetBatchStateReceived);
+            _stateDownloadListener.SafeUnsubscribeAndDispose(SetBatchStateDownloadReceived);
+            _settingsChangeListener.SafeUnsubscribeAndDispose(SetSettingsReceived);
+            _showListener.SafeUnsubscribeAndDispose(ShowBatchManagerReceived);
             _documentsQueue.DocumentReady -= DocumentReady;
             _documentsQueue.Dispose();
             _folderTreeService.SafeDispose();
             _commandsDispatcher.SafeDispose();
-            _pingDispatcher.SafeDispose();
+            _pingService.SafeDispose();
             _checkUiWindowService.SafeDispose();
         }
 
@@ -157,7 +157,7 @@ namespace Solneto.Batch.Core
         }
 
         /// <summary>
-        /// The state is saved with a notification before looking for an update. noFinding=true
+        /// The state is saved with a notification before looking for an update. skipCheck=true
         /// installs an update that is already downloaded and starts no new download check.
         /// </summary>
         private void DocumentsQueueFinished(object sender, EventArgs e)
@@ -366,13 +366,13 @@ namespace Solneto.Batch.Core
             _settingsChangeListener.DataReceived += SetSettingsReceived;
             _commandsDispatcher =
                 new CommandsDispatcher(channelFactory.CreateListenChannel("/batch/commands/queue"), logger);
-            _commandsDispatcher.Register("pause", cmd => { PauseDocumentsQueue(); });
-            _commandsDispatcher.Register("resume", cmd => { ResumeDocumentsQueue(); });
-            _commandsDispatcher.Register("getSettings", cmd => { PostSettings(); });
-            _commandsDispatcher.Register("getStates", cmd => { PostCurrentStates(); });
-            _commandsDispatcher.Register("clearCompleted", cmd => { ClearCompletedDocuments(); });
+            _commandsDispatcher.Register(CommandsListener.Pause, cmd => { PauseDocumentsQueue(); });
+            _commandsDispatcher.Register(CommandsListener.Resume, cmd => { ResumeDocumentsQueue(); });
+            _commandsDispatcher.Register(CommandsListener.GetSettings, cmd => { PostSettings(); });
+            _commandsDispatcher.Register(CommandsListener.GetStates, cmd => { PostCurrentStates(); });
+            _commandsDispatcher.Register(CommandsListener.ClearCompleted, cmd => { ClearCompletedDocuments(); });
 
-            _pingDispatcher = _container.Resolve<IPingServiceFactory>().Create(configuration, channelFactory.CreateListenChannel("/batch/commands/ping"), logger);
+            _pingService = _container.Resolve<IPingServiceFactory>().Create(configuration, channelFactory.CreateListenChannel("/batch/commands/ping"), logger);
 
             if (_container.IsRegistered<ICheckUiWindowService>())
             {
@@ -552,9 +552,9 @@ namespace Solneto.Batch.Core
         private static void AddDocumentsToState(BatchState batchState, Document[] documents)
         {
             if (documents.Length == 0) return;
-            var arr = new List<Document>(batchState.Documents);
-            arr.AddRange(documents);
-            batchState.Documents = arr.ToArray();
+            var documentList = new List<Document>(batchState.Documents);
+            documentList.AddRange(documents);
+            batchState.Documents = documentList.ToArray();
         }
 
         /// <summary>
@@ -575,10 +575,10 @@ namespace Solneto.Batch.Core
         }
 
         /// <summary>
-        /// If an update is ready it installs now. Otherwise, unless noFinding is set, it checks and
+        /// If an update is ready it installs now. Otherwise, unless skipCheck is set, it checks and
         /// downloads, and installs only if the queue is idle when the download completes.
         /// </summary>
-        private void CheckForUpdates(bool noFinding = false)
+        private void CheckForUpdates(bool skipCheck = false)
         {
             if (_updateService?.IsReadyToUpdate ?? false)
             {
@@ -586,7 +586,7 @@ namespace Solneto.Batch.Core
             }
             else
             {
-                if (!noFinding)
+                if (!skipCheck)
                 {
                     _updateService?.CheckAndDownloadUpdatesAsync(() =>
                     {

@@ -25,7 +25,7 @@ namespace Solneto.Batch.Core.Queues
         private sealed class PausedDocument
         {
             private readonly Document _document;
-            private readonly DocumentStatus _state;
+            private readonly DocumentStatus _status;
 
             private readonly WeakEventListener<EventArgs> _documentStatusChangedListener;
 
@@ -33,8 +33,8 @@ namespace Solneto.Batch.Core.Queues
                                     WeakEventListener<EventArgs> documentStatusChangedListener)
             {
                 _document = doc;
-                _state = doc.Status;
-                // The status seen before the pause is kept in _state, so forcing Paused here loses
+                _status = doc.Status;
+                // The status seen before the pause is kept in _status, so forcing Paused here loses
                 // nothing that Reset cannot put back.
                 doc.Status = DocumentStatus.Paused;
 
@@ -43,7 +43,7 @@ namespace Solneto.Batch.Core.Queues
 
             internal Document Reset()
             {
-                _document.Status = _state;
+                _document.Status = _status;
                 // Removing the handler here stands in for the removal FetchDocumentsQueue skips
                 // for a document finished while paused.
                 _document.StatusChanged -= new EventHandler(_documentStatusChangedListener.GetEventHandler());
@@ -508,7 +508,7 @@ namespace Solneto.Batch.Core.Queues
             while (_documentsQueue.Count > 0 && !_isPaused)
             {
                 Document currentDoc = null;
-                IDocumentAction currentActionForConvert = null;
+                IDocumentAction currentAction = null;
                 lock (_documentsQueue)
                 {
                     if (_documentsQueue.Count > 0)
@@ -523,7 +523,7 @@ namespace Solneto.Batch.Core.Queues
 
                         QueueItem queueItem = _documentsQueue.Dequeue();
                         currentDoc = queueItem.Document;
-                        currentActionForConvert = queueItem.Action;
+                        currentAction = queueItem.Action;
                     }
                 }
 
@@ -532,15 +532,15 @@ namespace Solneto.Batch.Core.Queues
                     try
                     {
                         // Kept in a local too: Clear may set the field to null while this runs.
-                        var awaiter = currentActionForConvert.GetExecutionAwaiter();
+                        var awaiter = currentAction.GetExecutionAwaiter();
                         _currentDocumentActionAwaiter = awaiter;
                         awaiter.Run(currentDoc, _documentsExecutor);
 
                         // Each action is queued for Finish only once, however many documents it
                         // ran.
-                        if (!_actionsToFinishQueue.Contains(currentActionForConvert))
+                        if (!_actionsToFinishQueue.Contains(currentAction))
                         {
-                            _actionsToFinishQueue.Enqueue(currentActionForConvert);
+                            _actionsToFinishQueue.Enqueue(currentAction);
                         }
 
                         // Blocks until this document is done, which keeps processing strictly one
@@ -548,7 +548,7 @@ namespace Solneto.Batch.Core.Queues
                         awaiter.Wait();
 
                         if (currentDoc.Status == DocumentStatus.Cancelled &&
-                            currentActionForConvert.PropagateCancellation)
+                            currentAction.PropagateCancellation)
                         {
                             // Cancelling a document whose action propagates cancellation marks
                             // every remaining queued document Cancelled as well.
