@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows;
 using Newtonsoft.Json;
 using NLog;
+using Solneto.Batch.Common.Channels;
 using Solneto.Batch.Common.Extensions;
 using Solneto.Batch.Common.Folders;
 using Solneto.Batch.Common.Models;
@@ -43,7 +44,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
             _logger = logger;
             _notifyIcon = notifyIcon;
             _webSocketClient = webSocketClient;
-            _webSocketClient.Subscribe("/batch/commands/user/interaction", (Action<UserInteractionRequest>) UserInteractionAction);
+            _webSocketClient.Subscribe(ChannelNames.UserInteractionChannel, (Action<UserInteractionRequest>) UserInteractionAction);
             _webSocketClient.Opened += (sender, args) =>
             {
                 PublishStartApplication();
@@ -53,19 +54,19 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
 
         public void PublishStartApplication()
         {
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateStartedResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateStartedResponse());
         }
 
         public void PublishExitApplication()
         {
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateClosedResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateClosedResponse());
         }
 
         private void UserInteractionAction(UserInteractionRequest request)
         {
             try
             {
-                _webSocketClient.Push("/batch/commands/user/interaction", CreateConfirmationResponse());
+                _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateConfirmationResponse());
 
                 switch (request.RequestType)
                 {
@@ -103,7 +104,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
             }
             catch (Exception ex)
             {
-                _webSocketClient.Push("/batch/commands/user/interaction", CreateErrorResponse(ex.Message));
+                _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateErrorResponse(ex.Message));
                 _logger.Error(ex);
             }
         }
@@ -111,20 +112,20 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
         private void MergeAction(string requestContent)
         {
             Merge(requestContent);
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse());
         }
 
         private void CopyFileAction(string requestContent)
         {
             CopyFile(requestContent);
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse());
 
         }
 
         private void SetCultureAction(string culture)
         {
             SetCulture(culture);
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse());
 
         }
 
@@ -136,31 +137,31 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
         private void IsWebUiWindowOpenedAction()
         {
             var isOpened = IsWebUiWindowOpened();
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse(isOpened));
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse(isOpened));
         }
 
         private void PromptForLocationAction()
         {
             var location = PromptForLocation();
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse(location));
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse(location));
         }
 
         private void PromptForPrintAction()
         {
             var printerSettingsJson = PromptForPrint();
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse(printerSettingsJson));
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse(printerSettingsJson));
         }
 
         private void ExecutePrintAction(string requestContent)
         {
             Print(requestContent);
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse());
         }
 
         private void ShowBalloonAction(string requestContent)
         {
             ShowBalloon(requestContent);
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse());
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse());
         }
 
         private void GetFolders(string requestContent)
@@ -168,7 +169,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
             var request = JsonConvert.DeserializeObject<FolderAction>(requestContent);
             var response = FoldersHelper.GetFolders(request, _logger);
             var jsonResponse = response.ToJson();
-            _webSocketClient.Push("/batch/commands/user/interaction", CreateResultResponse(jsonResponse));
+            _webSocketClient.Push(ChannelNames.UserInteractionChannel, CreateResultResponse(jsonResponse));
         }
 
         private void SetCulture(string culture)
