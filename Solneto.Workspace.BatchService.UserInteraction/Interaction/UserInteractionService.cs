@@ -44,7 +44,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
             _logger = logger;
             _notifyIcon = notifyIcon;
             _webSocketClient = webSocketClient;
-            _webSocketClient.Subscribe(ChannelNames.UserInteractionChannel, (Action<UserInteractionRequest>) UserInteractionAction);
+            _webSocketClient.Subscribe(ChannelNames.UserInteractionChannel, UserInteractionAction);
             _webSocketClient.Opened += (sender, args) =>
             {
                 PublishStartApplication();
@@ -236,9 +236,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
 
         private string IsWebUiWindowOpened()
         {
-            var forwardResult = WindowHelper.TryActivateWebUiWindow(_logger);
-
-            return forwardResult.ToString();
+            return WindowHelper.TryActivateWebUiWindow(_logger).ToString();
         }
 
         private string PromptForLocation()
@@ -253,8 +251,7 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
                 return null;
 
             var simplePrinterSettings = SimplePrinterSettings.FromPrinterSettings(printerSettings);
-            var json = simplePrinterSettings.ToJson();
-            return json;
+            return simplePrinterSettings.ToJson();
         }
 
         private void Print(string requestContent)
