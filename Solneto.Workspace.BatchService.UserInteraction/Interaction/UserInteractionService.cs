@@ -219,9 +219,9 @@ namespace Solneto.Workspace.BatchService.UserInteraction.Interaction
             return new UserInteractionResponse { Status = UserInteractionResponseStatus.Result, Content = content };
         }
 
-        private UserInteractionResponse CreateErrorResponse(string errorMess)
+        private UserInteractionResponse CreateErrorResponse(string errorMessage)
         {
-            return new UserInteractionResponse { Status = UserInteractionResponseStatus.Error, ErrorMessage = errorMess };
+            return new UserInteractionResponse { Status = UserInteractionResponseStatus.Error, ErrorMessage = errorMessage };
         }
 
         private UserInteractionResponse CreateStartedResponse()
